@@ -79,6 +79,7 @@ namespace SdTools {
 		eFT_AddrOfXDW = 23,
 	}
 	public enum enHelpFileMapIndex : int {
+		eHFMI_Undef = -1,
 		eHFMI_Main = 0,
 		eHFMI_ConvertWizard = 1,
 		eHFMI_FormatTool = 2,

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Text;
+using ICSharpCode.SharpZipLib.Checksum;
 using ICSharpCode.SharpZipLib.GZip;
 
 namespace SdTools
@@ -153,6 +154,49 @@ namespace SdTools
                 throw e;
 			}
             return true;
+        }
+
+        /// <summary>
+        /// One byte per character.
+        /// </summary>
+        public static void StringToAsciiArray(string pStr, out byte[] oArr)
+        {
+            oArr = Encoding.ASCII.GetBytes(pStr);
+        }
+
+        /// <summary>
+        /// Compress data in the GZip format DecompressZip reads
+        /// </summary>
+        /// <param name="pSource">Data to compress</param>
+        /// <param name="oTarget">Zipped data</param>
+        /// <returns>true, if succeeded</returns>
+        public static bool CompressZip(byte[] pSource, out byte[] oTarget)
+        {
+            oTarget = new byte[0];
+            try
+            {
+                MemoryStream t_TargetStream = new MemoryStream();
+                using (GZipOutputStream o_zipStream = new GZipOutputStream(t_TargetStream))
+                {
+                    o_zipStream.Write(pSource, 0, pSource.Length);
+                }
+                oTarget = t_TargetStream.ToArray();
+            }
+            catch
+            {
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// CRC-32 as zip computes it
+        /// </summary>
+        public static int CalcCRC32xZip(byte[] pBuf)
+        {
+            Crc32 t_Crc = new Crc32();
+            t_Crc.Update(pBuf);
+            return (int)t_Crc.Value;
         }
 
 	}//endof class

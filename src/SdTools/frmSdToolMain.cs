@@ -1111,7 +1111,7 @@ namespace SdTools
       #region internal functions
        private void RaiseErrorCallBack(Error er) {
           // Requires _currSdDataReader to be non-null when a system error arrives.
-          if( er.ErrorType == Error.enErrorType.eSystem ) {
+          if( er.ErrorType == enErrorType.eET_Abort ) {
              _currSdDataReader.Abort = true;
              MessageBox.Show(this, er.Message, FORM_CAPTION, MessageBoxButtons.OK, MessageBoxIcon.Error);
           }
@@ -2247,7 +2247,7 @@ namespace SdTools
          private void prvRaiseErrorCallBackWithAbort(Error err, ref bool pAbort) {
          // System errors set pAbort and stop the operation. Other errors only warn, and the
          // operation continues.
-         if( err.ErrorType == Error.enErrorType.eSystem ) {
+         if( err.ErrorType == enErrorType.eET_Abort ) {
             pAbort = true;
             MessageBox.Show(this, err.Message, FORM_CAPTION, MessageBoxButtons.OK, MessageBoxIcon.Error);
          }

@@ -62,7 +62,7 @@ namespace SdTools
         void ShowErrorCallback(Error err, ref bool pAbortMission)
         {
 
-            if (err.ErrorType == eErrorType.eET_Error)
+            if (err.ErrorType == enErrorType.eET_Abort)
             {
                 // Errors always abort; warnings abort only when the user picks Cancel.
                 pAbortMission = true;

@@ -146,7 +146,7 @@ namespace SdTools
         {
             // Only critical errors stop the splitter and mark the page. Other errors are just
             // shown.
-            if (err.ErrorType == EnErrorType.ET_Critical)
+            if (err.ErrorType == enErrorType.eET_Abort)
             {
                   _splitter.Abort = true;
                  _errorRised = true;

@@ -1,0 +1,75 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace SdTools.Tests
+{
+    /// <summary>
+    /// Answers the modal dialogs the code shows: a WinForms timer finds each one in
+    /// Application.OpenForms and hands it to the test's answer, which closes it.
+    /// </summary>
+    sealed class Dialogs : IDisposable
+    {
+        private readonly System.Windows.Forms.Timer _timer;
+        private readonly HashSet<Form> _answered = new HashSet<Form>();
+        /// <summary>
+        /// Text of every dialog answered, in order.
+        /// </summary>
+        public readonly List<string> Seen = new List<string>();
+
+        public Dialogs(Action<Form> pAnswer)
+        {
+            WinForms();
+            _timer = new System.Windows.Forms.Timer();
+            _timer.Interval = 30;
+            _timer.Tick += delegate
+            {
+                foreach (Form t_Form in Application.OpenForms.Cast<Form>().ToArray())
+                {
+                    if (t_Form.Modal && t_Form.Visible && _answered.Add(t_Form))
+                    {
+                        Seen.Add(t_Form.GetType().Name + ": " + Text(t_Form));
+                        pAnswer(t_Form);
+                    }
+                }
+            };
+            _timer.Start();
+        }
+
+        /// <summary>
+        /// The title and every label of a dialog, one text.
+        /// </summary>
+        public static string Text(Control pControl)
+        {
+            return pControl.Text + " " + string.Join(" ", pControl.Controls.Cast<Control>().Select(Text));
+        }
+
+        /// <summary>
+        /// Closes a message box or dialog with OK (Yes where there is no OK).
+        /// </summary>
+        public static void Ok(Form pForm)
+        {
+            pForm.DialogResult = DialogResult.OK;
+        }
+
+        /// <summary>
+        /// The program runs inside a WinForms message loop; tests give the code the same context.
+        /// </summary>
+        public static void WinForms()
+        {
+            if (!(SynchronizationContext.Current is WindowsFormsSynchronizationContext))
+            {
+                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            }
+        }
+
+        public void Dispose()
+        {
+            _timer.Dispose();
+        }
+    }
+}
