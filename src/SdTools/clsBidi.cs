@@ -305,7 +305,7 @@ int Flags);
 
             PrefixChars.Append(LeftSegChars[i]);
         }
-        pSegments[pSegments.Length - 1].Txt = LeftSeg.Remove(End);
+        pSegments[pSegments.Length - 1].Txt = LeftSeg.Substring(0, End);
         return PrefixChars.ToString();
     }
 

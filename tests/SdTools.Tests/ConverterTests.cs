@@ -61,5 +61,98 @@ namespace SdTools.Tests
             Convert(t_Second, t_Dir, s => s.ResolveLogFile(), Dialogs.Ok);
             Assert.Equal(new[] { SdFiles.RowAsRead(0, 5), SdFiles.RowAsRead(1, -3), SdFiles.RowAsRead(2, 9) }, SdFiles.ReadRows(t_SpeedsPath));
         }
+
+        [Fact]
+        public void DataTablesFileConvertsItsRowsAcrossDataBlocks()
+        {
+            string t_Dir = SdFiles.NewFolder();
+            short[] t_Values = Enumerable.Range(1, 40).Select(v => (short)v).ToArray();
+            Table t_Table = SdFiles.MakeTable("Recipes", 9, 3333, t_Values);
+            t_Table.PlcName = "Oven";
+            string t_File = SdFiles.Write(t_Dir, "DT.SD", SdFiles.DTFile(t_Table));
+
+            List<SplitItem> t_Result = Convert(t_File, t_Dir, s => s.ResolveDTFile(), Dialogs.Ok);
+
+            Assert.Empty(_errors);
+            Assert.Equal("Recipes", t_Result.Single().Item.Name);
+            Assert.Equal(t_Values.Select((v, i) => SdFiles.RowAsRead(i, v)), SdFiles.ReadRows(Path.Combine(t_Dir, "Oven_Recipes.usd")));
+        }
+
+        [Fact]
+        public void AlarmsFileConvertsEachAlarmToARow()
+        {
+            string t_Dir = SdFiles.NewFolder();
+            string t_File = SdFiles.Write(t_Dir, "ALARMS.SD", SdFiles.AlarmsFile(12, "Mixer", 4, 17));
+
+            List<SplitItem> t_Result = Convert(t_File, t_Dir, s => s.ResolveAlarmsLogData(), Dialogs.Ok);
+
+            Assert.Empty(_errors);
+            Assert.Equal(12u, t_Result.Single().Item.UniqueNumber);
+            string t_Off = "00/00/2000 00:00:00";
+            Assert.Equal(new[] {
+                new[] { "0", "High", "3", "Pumps", "4", "Alarm4", "21/09/2024 56:34:12", t_Off, t_Off, t_Off },
+                new[] { "1", "High", "3", "Pumps", "17", "Alarm17", "21/09/2024 56:34:12", t_Off, t_Off, t_Off } },
+                SdFiles.ReadRows(Path.Combine(t_Dir, "Mixer_Alarms Log.usd")));
+        }
+
+        [Fact]
+        public void IgnoredTableIsSkippedWithItsLaterRows()
+        {
+            string t_Dir = SdFiles.NewFolder();
+            Table t_Speeds = SdFiles.MakeTable("Speeds", 7, 1111, 5);
+            Table t_Temps = SdFiles.MakeTable("Temps", 7, 2222, 40, 41);
+            List<byte> t_Content = new List<byte>(SdFiles.LogFile(t_Temps, 100));
+            t_Content.AddRange(SdFiles.LogFile(t_Speeds, 100));
+            string t_File = SdFiles.Write(t_Dir, "LOG.SD", t_Content.ToArray());
+
+            List<SplitItem> t_Result = Convert(t_File, t_Dir, s => s.ResolveLogFile(),
+                f => f.DialogResult = ((frmFoundFileDialog)f).SavePath.Contains("Temps") ? DialogResult.Cancel : DialogResult.OK);
+
+            Assert.Equal(new[] { true, false }, t_Result.Select(r => r.Ignore));
+            Assert.Equal(new[] { "Unknown_Speeds.usd" }, Directory.GetFiles(t_Dir, "*.usd").Select(Path.GetFileName));
+        }
+
+        [Fact]
+        public void OverwriteReplacesTheExistingFile()
+        {
+            string t_Dir = SdFiles.NewFolder();
+            string t_File = SdFiles.Write(t_Dir, "LOG.SD", SdFiles.LogFile(SdFiles.MakeTable("Speeds", 7, 1111, 5, 6), 100));
+            Convert(t_File, t_Dir, s => s.ResolveLogFile(), Dialogs.Ok);
+            string t_Second = SdFiles.Write(t_Dir, "LOG2.SD", SdFiles.LogFile(SdFiles.MakeTable("Speeds", 7, 1111, 9), 100));
+
+            Convert(t_Second, t_Dir, s => s.ResolveLogFile(), f =>
+            {
+                if (f is frmFileExistDlg)
+                {
+                    ((RadioButton)f.Controls["rbOverwrite"]).Checked = true;
+                    ((Button)f.Controls["btnOK"]).PerformClick();
+                }
+                else
+                {
+                    Dialogs.Ok(f);
+                }
+            });
+
+            Assert.Equal(new[] { SdFiles.RowAsRead(0, 9) }, SdFiles.ReadRows(Path.Combine(t_Dir, "Unknown_Speeds.usd")));
+        }
+
+        [Fact]
+        public void WrongOrCorruptFilesRaiseErrors()
+        {
+            string t_Dir = SdFiles.NewFolder();
+            // an Alarms file given as a Log file: the kind is refused, nothing is made
+            string t_Alarms = SdFiles.Write(t_Dir, "ALARMS.SD", SdFiles.AlarmsFile(12, "Mixer", 4));
+            Assert.Empty(Convert(t_Alarms, t_Dir, s => s.ResolveLogFile(), Dialogs.Ok));
+            Assert.Equal(enErrorType.eET_Abort, _errors.Single().ErrorType);
+            Assert.StartsWith("Invalid File.", _errors.Single().Message);
+
+            // a block whose checksum fails is skipped
+            byte[] t_Content = SdFiles.AlarmsFile(12, "Mixer", 4, 5);
+            t_Content[100]++;
+            _errors.Clear();
+            Convert(SdFiles.Write(t_Dir, "BAD.SD", t_Content), t_Dir, s => s.ResolveAlarmsLogData(), Dialogs.Ok);
+            Assert.Equal(enErrorType.eET_Skip, _errors.Single().ErrorType);
+            Assert.Empty(Directory.GetFiles(t_Dir, "*.usd"));
+        }
     }
 }
