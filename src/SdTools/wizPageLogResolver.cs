@@ -112,7 +112,7 @@ namespace SdTools
             set { _splitter.TargetPath = value; }
         }
 
-        public enWizardStyle Style
+        public virtual enWizardStyle Style
         {
             get
             {
@@ -177,7 +177,7 @@ namespace SdTools
             _splitter.EnableOwner = false;
             clsSdObjUtil sdObjUtil = new clsSdObjUtil();
             _splitter.SdObjUtility = sdObjUtil;
-            _splitter.ResolveLogFile();
+            prvResolveFile(_splitter);
             string strToView = "Click Finish to exit";
             // OnAddFile adds every file already ticked, so this means at least one file was
             // produced.
@@ -194,9 +194,17 @@ namespace SdTools
             _splitter.EnableOwner = true;
         }
 
-        public string FormCaption
+        public virtual string FormCaption
         { get { return "Evteria Convert SD Log file Wizard"; } }
         #endregion UserControl _Members
+
+        /// <summary>
+        /// The Splitter call that converts the file; the Data Tables and Alarms pages override it.
+        /// </summary>
+        private protected virtual void prvResolveFile(Splitter pSplitter)
+        {
+            pSplitter.ResolveLogFile();
+        }
 
         private void Spliter_OnIncreaseProgressBar()
         {
