@@ -9,29 +9,6 @@ namespace SdTools.Tests
     public class ConverterTests
     {
         private readonly List<Error> _errors = new List<Error>();
-        private readonly List<string> _added = new List<string>();
-
-        /// <summary>
-        /// Runs one conversion as wizPageLogResolver joins Splitter and clsSdObjUtil.
-        /// </summary>
-        private List<SplitItem> Convert(string pFile, string pTarget, System.Action<Splitter> pResolve, System.Action<Form> pAnswer)
-        {
-            using (Dialogs t_Dialogs = new Dialogs(pAnswer))
-            using (Form t_Owner = new Form())
-            {
-                Splitter t_Splitter = new Splitter();
-                t_Splitter.OnIncreaseProgressBar += delegate { };
-                t_Splitter.OnAddFile += delegate (string pPath, Table pTable) { _added.Add(pPath); };
-                t_Splitter.RaiseErrorFunc = delegate (Error pErr) { _errors.Add(pErr); };
-                t_Splitter.OwnerForm = t_Owner;
-                t_Splitter.SdObjUtility = new clsSdObjUtil();
-                t_Splitter.TargetPath = pTarget;
-                t_Splitter.FileToProcess = pFile;
-                pResolve(t_Splitter);
-                return t_Splitter.Result;
-            }
-        }
-
         [Fact]
         public void LogFileConvertsToOneUsdFilePerTableAndAppendsASecondFile()
         {
@@ -44,7 +21,7 @@ namespace SdTools.Tests
             t_Content.AddRange(SdFiles.LogFile(t_Temps, 101));
             string t_File = SdFiles.Write(t_Dir, "LOG.SD", t_Content.ToArray());
 
-            List<SplitItem> t_Result = Convert(t_File, t_Dir, s => s.ResolveLogFile(), Dialogs.Ok);
+            List<SplitItem> t_Result = SdFiles.Convert(t_File, t_Dir, s => s.ResolveLogFile(), Dialogs.Ok, _errors);
 
             Assert.Empty(_errors);
             Assert.Equal(2, t_Result.Count);
@@ -58,7 +35,7 @@ namespace SdTools.Tests
             Table t_More = SdFiles.MakeTable("Speeds", 7, 1111, 9);
             t_More.PlcName = "Press";
             string t_Second = SdFiles.Write(t_Dir, "LOG2.SD", SdFiles.LogFile(t_More, 101));
-            Convert(t_Second, t_Dir, s => s.ResolveLogFile(), Dialogs.Ok);
+            SdFiles.Convert(t_Second, t_Dir, s => s.ResolveLogFile(), Dialogs.Ok, _errors);
             Assert.Equal(new[] { SdFiles.RowAsRead(0, 5), SdFiles.RowAsRead(1, -3), SdFiles.RowAsRead(2, 9) }, SdFiles.ReadRows(t_SpeedsPath));
         }
 
@@ -71,7 +48,7 @@ namespace SdTools.Tests
             t_Table.PlcName = "Oven";
             string t_File = SdFiles.Write(t_Dir, "DT.SD", SdFiles.DTFile(t_Table));
 
-            List<SplitItem> t_Result = Convert(t_File, t_Dir, s => s.ResolveDTFile(), Dialogs.Ok);
+            List<SplitItem> t_Result = SdFiles.Convert(t_File, t_Dir, s => s.ResolveDTFile(), Dialogs.Ok, _errors);
 
             Assert.Empty(_errors);
             Assert.Equal("Recipes", t_Result.Single().Item.Name);
@@ -84,7 +61,7 @@ namespace SdTools.Tests
             string t_Dir = SdFiles.NewFolder();
             string t_File = SdFiles.Write(t_Dir, "ALARMS.SD", SdFiles.AlarmsFile(12, "Mixer", 4, 17));
 
-            List<SplitItem> t_Result = Convert(t_File, t_Dir, s => s.ResolveAlarmsLogData(), Dialogs.Ok);
+            List<SplitItem> t_Result = SdFiles.Convert(t_File, t_Dir, s => s.ResolveAlarmsLogData(), Dialogs.Ok, _errors);
 
             Assert.Empty(_errors);
             Assert.Equal(12u, t_Result.Single().Item.UniqueNumber);
@@ -105,8 +82,8 @@ namespace SdTools.Tests
             t_Content.AddRange(SdFiles.LogFile(t_Speeds, 100));
             string t_File = SdFiles.Write(t_Dir, "LOG.SD", t_Content.ToArray());
 
-            List<SplitItem> t_Result = Convert(t_File, t_Dir, s => s.ResolveLogFile(),
-                f => f.DialogResult = ((frmFoundFileDialog)f).SavePath.Contains("Temps") ? DialogResult.Cancel : DialogResult.OK);
+            List<SplitItem> t_Result = SdFiles.Convert(t_File, t_Dir, s => s.ResolveLogFile(),
+                f => f.DialogResult = ((frmFoundFileDialog)f).SavePath.Contains("Temps") ? DialogResult.Cancel : DialogResult.OK, _errors);
 
             Assert.Equal(new[] { true, false }, t_Result.Select(r => r.Ignore));
             Assert.Equal(new[] { "Unknown_Speeds.usd" }, Directory.GetFiles(t_Dir, "*.usd").Select(Path.GetFileName));
@@ -117,10 +94,10 @@ namespace SdTools.Tests
         {
             string t_Dir = SdFiles.NewFolder();
             string t_File = SdFiles.Write(t_Dir, "LOG.SD", SdFiles.LogFile(SdFiles.MakeTable("Speeds", 7, 1111, 5, 6), 100));
-            Convert(t_File, t_Dir, s => s.ResolveLogFile(), Dialogs.Ok);
+            SdFiles.Convert(t_File, t_Dir, s => s.ResolveLogFile(), Dialogs.Ok, _errors);
             string t_Second = SdFiles.Write(t_Dir, "LOG2.SD", SdFiles.LogFile(SdFiles.MakeTable("Speeds", 7, 1111, 9), 100));
 
-            Convert(t_Second, t_Dir, s => s.ResolveLogFile(), f =>
+            SdFiles.Convert(t_Second, t_Dir, s => s.ResolveLogFile(), f =>
             {
                 if (f is frmFileExistDlg)
                 {
@@ -131,7 +108,7 @@ namespace SdTools.Tests
                 {
                     Dialogs.Ok(f);
                 }
-            });
+            }, _errors);
 
             Assert.Equal(new[] { SdFiles.RowAsRead(0, 9) }, SdFiles.ReadRows(Path.Combine(t_Dir, "Unknown_Speeds.usd")));
         }
@@ -142,7 +119,7 @@ namespace SdTools.Tests
             string t_Dir = SdFiles.NewFolder();
             // an Alarms file given as a Log file: the kind is refused, nothing is made
             string t_Alarms = SdFiles.Write(t_Dir, "ALARMS.SD", SdFiles.AlarmsFile(12, "Mixer", 4));
-            Assert.Empty(Convert(t_Alarms, t_Dir, s => s.ResolveLogFile(), Dialogs.Ok));
+            Assert.Empty(SdFiles.Convert(t_Alarms, t_Dir, s => s.ResolveLogFile(), Dialogs.Ok, _errors));
             Assert.Equal(enErrorType.eET_Abort, _errors.Single().ErrorType);
             Assert.StartsWith("Invalid File.", _errors.Single().Message);
 
@@ -150,7 +127,7 @@ namespace SdTools.Tests
             byte[] t_Content = SdFiles.AlarmsFile(12, "Mixer", 4, 5);
             t_Content[100]++;
             _errors.Clear();
-            Convert(SdFiles.Write(t_Dir, "BAD.SD", t_Content), t_Dir, s => s.ResolveAlarmsLogData(), Dialogs.Ok);
+            SdFiles.Convert(SdFiles.Write(t_Dir, "BAD.SD", t_Content), t_Dir, s => s.ResolveAlarmsLogData(), Dialogs.Ok, _errors);
             Assert.Equal(enErrorType.eET_Skip, _errors.Single().ErrorType);
             Assert.Empty(Directory.GetFiles(t_Dir, "*.usd"));
         }

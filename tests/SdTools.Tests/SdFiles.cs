@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
+using System.Windows.Forms;
 using SdTools;
 
 namespace SdTools.Tests
@@ -163,6 +164,27 @@ namespace SdTools.Tests
                 t_File.AddRange(t_Clean);
             }
             return t_File.ToArray();
+        }
+
+        /// <summary>
+        /// Runs one conversion as wizPageLogResolver joins Splitter and clsSdObjUtil.
+        /// </summary>
+        public static List<SplitItem> Convert(string pFile, string pTarget, Action<Splitter> pResolve, Action<Form> pAnswer, List<Error> pErrors)
+        {
+            using (Dialogs t_Dialogs = new Dialogs(pAnswer))
+            using (Form t_Owner = new Form())
+            {
+                Splitter t_Splitter = new Splitter();
+                t_Splitter.OnIncreaseProgressBar += delegate { };
+                t_Splitter.OnAddFile += delegate { };
+                t_Splitter.RaiseErrorFunc = delegate (Error pErr) { pErrors.Add(pErr); };
+                t_Splitter.OwnerForm = t_Owner;
+                t_Splitter.SdObjUtility = new clsSdObjUtil();
+                t_Splitter.TargetPath = pTarget;
+                t_Splitter.FileToProcess = pFile;
+                pResolve(t_Splitter);
+                return t_Splitter.Result;
+            }
         }
 
         public static string Write(string pDir, string pName, byte[] pContent)
