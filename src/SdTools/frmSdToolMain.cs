@@ -846,12 +846,12 @@ namespace SdTools
             this.toolDestRow,
             this.toolBtnGoToRow});
          this.Navigator.Location = new Point(0, 0);
-         this.Navigator.MoveFirstItem = this.bindingNavigatorPositionItem;
-         this.Navigator.MoveLastItem = this.bindingNavigatorMoveNextItem;
-         this.Navigator.MoveNextItem = this.bindingNavigatorMovePreviousItem;
-         this.Navigator.MovePreviousItem = this.bindingNavigatorSeparator;
+         this.Navigator.MoveFirstItem = null;
+         this.Navigator.MoveLastItem = null;
+         this.Navigator.MoveNextItem = null;
+         this.Navigator.MovePreviousItem = null;
          this.Navigator.Name = "Navigator";
-         this.Navigator.PositionItem = this.bindingNavigatorSeparator;
+         this.Navigator.PositionItem = null;
          this.Navigator.Size = new Size(674, 25);
          this.Navigator.TabIndex = 1;
          this.Navigator.Text = "Navigator";
