@@ -56,6 +56,36 @@ namespace SdTools.Tests
             pForm.DialogResult = DialogResult.OK;
         }
 
+        private static IEnumerable<Control> All(Control pControl)
+        {
+            return pControl.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+        }
+
+        /// <summary>
+        /// Answers Mono's open or save file dialog as a user does: types the path as the file name
+        /// and clicks Open or Save (posted, so the timer is free for what the click shows).
+        /// </summary>
+        public static void PickFile(Form pForm, string pPath)
+        {
+            All(pForm).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = pPath;
+            Button t_Ok = All(pForm).OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save");
+            pForm.BeginInvoke((Action)t_Ok.PerformClick);
+        }
+
+        /// <summary>
+        /// Answers Mono's colour dialog: clicks the first base colour other than pNot, then OK;
+        /// returns the colour clicked.
+        /// </summary>
+        public static System.Drawing.Color PickColor(Form pForm, System.Drawing.Color pNot)
+        {
+            Control t_Base = All(pForm).First(c => c.GetType().Name == "SmallColorControl"
+                && ((System.Drawing.Color)c.GetType().GetProperty("InternalColor").GetValue(c)).ToArgb() != pNot.ToArgb());
+            t_Base.GetType().GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(t_Base, new object[] { EventArgs.Empty });
+            Button t_Ok = All(pForm).OfType<Button>().First(b => b.Text == "OK");
+            pForm.BeginInvoke((Action)t_Ok.PerformClick);
+            return (System.Drawing.Color)t_Base.GetType().GetProperty("InternalColor").GetValue(t_Base);
+        }
+
         /// <summary>
         /// The program runs inside a WinForms message loop; tests give the code the same context.
         /// </summary>

@@ -13,12 +13,12 @@ namespace SdTools.Tests
         private readonly string _dir = SdFiles.NewFolder();
         private readonly List<string> _seen = new List<string>();
 
-        private static Control Shown(Form pWiz, string pName)
+        internal static Control Shown(Form pWiz, string pName)
         {
             return pWiz.Controls.Find(pName, true).First(c => c.Visible);
         }
 
-        private static void Click(Form pWiz, string pButton)
+        internal static void Click(Form pWiz, string pButton)
         {
             ((Button)Shown(pWiz, pButton)).PerformClick();
         }
