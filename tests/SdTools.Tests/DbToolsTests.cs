@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -41,19 +40,9 @@ namespace SdTools.Tests
             return t_Path;
         }
 
-        private static object Call(object pObj, string pMethod, params object[] pArgs)
-        {
-            return pObj.GetType().GetMethod(pMethod, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(pObj, pArgs);
-        }
-
-        private static T Field<T>(object pObj, string pName)
-        {
-            return (T)pObj.GetType().GetField(pName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pObj);
-        }
-
         private static TextBox[] Lines(frmEditCell pDlg)
         {
-            return Field<Panel>(pDlg, "pnlItems").Controls.OfType<TextBox>().ToArray();
+            return Dialogs.Field<Panel>(pDlg, "pnlItems").Controls.OfType<TextBox>().ToArray();
         }
 
         [Fact]
@@ -76,17 +65,17 @@ namespace SdTools.Tests
                     {
                         try
                         {
-                            ListBox t_Tables = Field<ListBox>(t_Gui, "lsbTables");
-                            Call(t_Gui, "grdTable_CellDoubleClick", null, new DataGridViewCellEventArgs(2, 1));
+                            ListBox t_Tables = Dialogs.Field<ListBox>(t_Gui, "lsbTables");
+                            Dialogs.Call(t_Gui, "grdTable_CellDoubleClick", null, new DataGridViewCellEventArgs(2, 1));
                             t_Cell = (string)t_Gui.grdTable[2, 1].Value;
-                            Call(t_Gui, "grdTable_CellDoubleClick", null, new DataGridViewCellEventArgs(3, 39));
+                            Dialogs.Call(t_Gui, "grdTable_CellDoubleClick", null, new DataGridViewCellEventArgs(3, 39));
                             t_Tables.SelectedIndex = 1;
                             t_Gui.grdTable.CurrentCell = t_Gui.grdTable[1, 0];
-                            Call(t_Gui, "grdTable_KeyUp", null, new KeyEventArgs(Keys.F2));
-                            Call(t_Gui, "grdTable_CellDoubleClick", null, new DataGridViewCellEventArgs(2, 1));
+                            Dialogs.Call(t_Gui, "grdTable_KeyUp", null, new KeyEventArgs(Keys.F2));
+                            Dialogs.Call(t_Gui, "grdTable_CellDoubleClick", null, new DataGridViewCellEventArgs(2, 1));
                             t_Tables.SelectedIndex = 2;
-                            t_CanBuildFixed = Field<ToolStripMenuItem>(t_Gui, "mnuBtnCreateData").Enabled;
-                            Call(t_Gui, "grdTable_CellDoubleClick", null, new DataGridViewCellEventArgs(1, 0));
+                            t_CanBuildFixed = Dialogs.Field<ToolStripMenuItem>(t_Gui, "mnuBtnCreateData").Enabled;
+                            Dialogs.Call(t_Gui, "grdTable_CellDoubleClick", null, new DataGridViewCellEventArgs(1, 0));
                         }
                         catch (Exception t_E)
                         {
@@ -103,7 +92,7 @@ namespace SdTools.Tests
                     {
                         t_Lines[i].Text = t_Items[i];
                     }
-                    Call(t_Edit, "btnOK_Click", null, EventArgs.Empty);
+                    Dialogs.Call(t_Edit, "btnOK_Click", null, EventArgs.Empty);
                 }
                 else
                 {
@@ -206,14 +195,14 @@ namespace SdTools.Tests
             using (frmEditCell t_Dlg = new frmEditCell(t_Recipe, 1, 2, 2))
             {
                 t_Dlg.ApplyCallBack = delegate { t_Calls++; };
-                Assert.Equal("Pos", Field<Label>(t_Dlg, "lblTitle").Text);
-                Assert.Equal(new[] { "X", "Y" }, Field<Panel>(t_Dlg, "pnlItems").Controls.OfType<Label>().Select(l => l.Text));
+                Assert.Equal("Pos", Dialogs.Field<Label>(t_Dlg, "lblTitle").Text);
+                Assert.Equal(new[] { "X", "Y" }, Dialogs.Field<Panel>(t_Dlg, "pnlItems").Controls.OfType<Label>().Select(l => l.Text));
                 TextBox[] t_Lines = Lines(t_Dlg);
                 Assert.Equal(new[] { "0", "9" }, t_Lines.Select(t => t.Text));
                 Assert.Equal(new[] { 10, 10 }, t_Lines.Select(t => t.MaxLength));
                 t_Lines[0].Text = "5";
                 t_Lines[1].Text = "-6";
-                Call(t_Dlg, "btnApply_Click", null, EventArgs.Empty);
+                Dialogs.Call(t_Dlg, "btnApply_Click", null, EventArgs.Empty);
                 Assert.Equal(DialogResult.None, t_Dlg.DialogResult);
             }
             Assert.Equal(1, t_Calls);
@@ -224,7 +213,7 @@ namespace SdTools.Tests
             using (Dialogs t_Dialogs = new Dialogs(delegate (Form pForm)
             {
                 Lines((frmEditCell)pForm)[0].Text = "Lost";
-                Field<Button>(pForm, "btnCancel").PerformClick();
+                Dialogs.Field<Button>(pForm, "btnCancel").PerformClick();
             }))
             using (frmEditCell t_Dlg = new frmEditCell(t_Recipe, 2, 0, 1))
             {

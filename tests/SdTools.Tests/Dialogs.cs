@@ -49,6 +49,22 @@ namespace SdTools.Tests
         }
 
         /// <summary>
+        /// Runs a form's private handler as its control would.
+        /// </summary>
+        public static object Call(object pObj, string pMethod, params object[] pArgs)
+        {
+            return pObj.GetType().GetMethod(pMethod, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(pObj, pArgs);
+        }
+
+        /// <summary>
+        /// A form's private control or field.
+        /// </summary>
+        public static T Field<T>(object pObj, string pName)
+        {
+            return (T)pObj.GetType().GetField(pName, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(pObj);
+        }
+
+        /// <summary>
         /// Closes a message box or dialog with OK (Yes where there is no OK).
         /// </summary>
         public static void Ok(Form pForm)
@@ -80,7 +96,7 @@ namespace SdTools.Tests
         {
             Control t_Base = All(pForm).First(c => c.GetType().Name == "SmallColorControl"
                 && ((System.Drawing.Color)c.GetType().GetProperty("InternalColor").GetValue(c)).ToArgb() != pNot.ToArgb());
-            t_Base.GetType().GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(t_Base, new object[] { EventArgs.Empty });
+            Call(t_Base, "OnClick", EventArgs.Empty);
             Button t_Ok = All(pForm).OfType<Button>().First(b => b.Text == "OK");
             pForm.BeginInvoke((Action)t_Ok.PerformClick);
             return (System.Drawing.Color)t_Base.GetType().GetProperty("InternalColor").GetValue(t_Base);

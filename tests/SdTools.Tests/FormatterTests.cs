@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using DorriVia;
 using Xunit;
@@ -24,7 +23,7 @@ namespace SdTools.Tests
                 t_Form.Show();
                 t_Form.Controls["cmbDrive"].Text = pDrive;
                 t_Form.Controls["txtLabel"].Text = "CARD";
-                typeof(frmFormatSDTool).GetMethod("btnFormat_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(t_Form, new object[] { null, null });
+                Dialogs.Call(t_Form, "btnFormat_Click", null, null);
                 _seen.AddRange(t_Dialogs.Seen);
                 return t_Form.Controls["lblStatus"].Text;
             }

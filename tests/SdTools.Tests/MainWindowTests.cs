@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using BrivaRio.Properties;
 using Xunit;
@@ -33,7 +32,7 @@ namespace SdTools.Tests
 
         private object Call(string pHandler, params object[] pArgs)
         {
-            return typeof(frmSdToolMain).GetMethod(pHandler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(_main, pArgs);
+            return Dialogs.Call(_main, pHandler, pArgs);
         }
 
         private void Click(string pHandler, Action<Form> pAnswer = null)
@@ -46,7 +45,7 @@ namespace SdTools.Tests
 
         private T Get<T>(string pField)
         {
-            return (T)typeof(frmSdToolMain).GetField(pField, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_main);
+            return Dialogs.Field<T>(_main, pField);
         }
 
         /// <summary>

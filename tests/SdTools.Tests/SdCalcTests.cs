@@ -1,5 +1,4 @@
 using System.ComponentModel;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -7,11 +6,6 @@ namespace SdTools.Tests
 {
     public class SdCalcTests
     {
-        private static void Call(Form pForm, string pHandler, params object[] pArgs)
-        {
-            typeof(frmSdCalc).GetMethod(pHandler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(pForm, pArgs);
-        }
-
         private static Control Find(Form pForm, string pName)
         {
             return pForm.Controls.Find(pName, true)[0];
@@ -24,8 +18,8 @@ namespace SdTools.Tests
         {
             Control t_Box = Find(pForm, pBox);
             t_Box.Text = pText;
-            Call(pForm, pBox + "_Validating", t_Box, new CancelEventArgs());
-            Call(pForm, pBox + "_Validated", t_Box, System.EventArgs.Empty);
+            Dialogs.Call(pForm, pBox + "_Validating", t_Box, new CancelEventArgs());
+            Dialogs.Call(pForm, pBox + "_Validated", t_Box, System.EventArgs.Empty);
         }
 
         private static string Shown(Form pForm)
