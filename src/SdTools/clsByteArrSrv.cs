@@ -125,7 +125,7 @@ namespace SdTools
                 Array.Resize(ref pSource, ri);
                 
                 t_RawLength = System.BitConverter.ToInt32(raw, 0);
-                if (t_RawLength < 0)
+                if (t_RawLength <= 0)
                 {
                     throw new InvalidDataException("Invalid uncompressed length.");
                 }

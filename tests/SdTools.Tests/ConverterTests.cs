@@ -40,7 +40,7 @@ namespace SdTools.Tests
         }
 
         [Fact]
-        public void DataTablesFileConvertsItsRowsAcrossDataBlocks()
+        public void DataTablesFilesConvertTheirRowsInOneOrManyDataBlocks()
         {
             string t_Dir = SdFiles.NewFolder();
             short[] t_Values = Enumerable.Range(1, 40).Select(v => (short)v).ToArray();
@@ -53,6 +53,13 @@ namespace SdTools.Tests
             Assert.Empty(_errors);
             Assert.Equal("Recipes", t_Result.Single().Item.Name);
             Assert.Equal(t_Values.Select((v, i) => SdFiles.RowAsRead(i, v)), SdFiles.ReadRows(Path.Combine(t_Dir, "Oven_Recipes.usd")));
+
+            // a small table: its one data block, whose short at offset 16 is 53, is not taken for a header
+            Table t_Small = SdFiles.MakeTable("Pump", 7, 7002, -5, 6, 7);
+            t_Small.PlcName = "South";
+            SdFiles.Convert(SdFiles.Write(t_Dir, "DT2.SD", SdFiles.DTFile(t_Small)), t_Dir, s => s.ResolveDTFile(), Dialogs.Ok, _errors);
+            Assert.Empty(_errors);
+            Assert.Equal(new[] { SdFiles.RowAsRead(0, -5), SdFiles.RowAsRead(1, 6), SdFiles.RowAsRead(2, 7) }, SdFiles.ReadRows(Path.Combine(t_Dir, "South_Pump.usd")));
         }
 
         [Fact]
