@@ -270,10 +270,10 @@ namespace SdTools
                  _fs = new FileStream(_filePath, FileMode.Open, FileAccess.Read);
                 _br = new BinaryReader(_fs);
 
-                prvReadProps();
+                Table t_Props = prvReadProps();
 
-                // every row holds at least a 4 byte id and a 1 byte string length prefix
-                if (_iNumberOfDataRows < 0 || _iNumberOfDataRows > (_fs.Length / 5))
+                // no table is an unknown format; every row holds at least a 4 byte id and a 1 byte string length prefix
+                if (null == t_Props || _iNumberOfDataRows < 0 || _iNumberOfDataRows > (_fs.Length / 5))
                 {
                     throw new InvalidDataException();
                 }

@@ -32,7 +32,7 @@ namespace SdTools.Tests
                 {
                     if (t_Form.Modal && t_Form.Visible && _answered.Add(t_Form))
                     {
-                        Seen.Add(t_Form.GetType().Name + ": " + Text(t_Form));
+                        Seen.Add(t_Form.GetType().Name + ": " + Text(t_Form) + Message(t_Form));
                         pAnswer(t_Form);
                     }
                 }
@@ -46,6 +46,14 @@ namespace SdTools.Tests
         public static string Text(Control pControl)
         {
             return pControl.Text + " " + string.Join(" ", pControl.Controls.Cast<Control>().Select(Text));
+        }
+
+        /// <summary>
+        /// The message of Mono's message box, which draws its text and keeps it in msgbox_text.
+        /// </summary>
+        public static string Message(Form pForm)
+        {
+            return (string)pForm.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(pForm);
         }
 
         /// <summary>

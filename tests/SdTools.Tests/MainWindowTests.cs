@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
@@ -35,11 +36,15 @@ namespace SdTools.Tests
             return Dialogs.Call(_main, pHandler, pArgs);
         }
 
-        private void Click(string pHandler, Action<Form> pAnswer = null)
+        /// <summary>
+        /// Runs a handler, answering its dialogs; returns what they showed.
+        /// </summary>
+        private List<string> Click(string pHandler, Action<Form> pAnswer = null)
         {
-            using (new Dialogs(pAnswer ?? Dialogs.Ok))
+            using (Dialogs t_Dialogs = new Dialogs(pAnswer ?? Dialogs.Ok))
             {
                 Call(pHandler, null, EventArgs.Empty);
+                return t_Dialogs.Seen;
             }
         }
 
@@ -102,6 +107,44 @@ namespace SdTools.Tests
             Assert.Empty(Get<TreeView>("treeProject").Nodes);
             Assert.Equal(0, _main.grdTable.ColumnCount);
             Assert.Equal("", Get<ToolStripStatusLabel>("stsDisplayedFilePath").Text);
+        }
+
+        [Fact]
+        public void OpenRefusesAFileThatIsNotConvertedAndKeepsTheView()
+        {
+            Open();
+            string t_Csv = SdFiles.Write(_dir, "speeds.csv", System.Text.Encoding.ASCII.GetBytes("Row # ,Speed (Integer)\r\n0,0\r\n"));
+
+            List<string> t_Seen = Click("mnuAddFileToView_Click", f =>
+            {
+                if (f.Text.StartsWith("Select a file"))
+                {
+                    Dialogs.PickFile(f, t_Csv);
+                }
+                else
+                {
+                    Dialogs.Ok(f);
+                }
+            });
+
+            Assert.Contains(t_Seen, s => s.Contains("Failed to open SD file, unknown file format or the file might be corrupted."));
+            Assert.Equal("PLC: Unknown [7]", Get<TreeView>("treeProject").Nodes.Cast<TreeNode>().Single().Text);
+            Assert.Equal(Ids(0, 25), Shown());
+        }
+
+        [Fact]
+        public void CopyPutsTheSelectedCellsOnTheClipboardWithOrWithoutHeaders()
+        {
+            Open();
+            _main.grdTable.ClearSelection();
+            _main.grdTable.Rows[1].Cells[1].Selected = true;
+            _main.grdTable.Rows[2].Cells[1].Selected = true;
+
+            // the empty row header comes first where headers are copied
+            Click("ctxCopyWithHeaders_Click");
+            Assert.Equal("\tSpeed (Integer)\n\t1\n\t2", Clipboard.GetText().Replace("\r", ""));
+            Click("ctxCopyDataOnly_Click");
+            Assert.Equal("1\n2", Clipboard.GetText().Replace("\r", ""));
         }
 
         [Fact]

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -51,7 +50,6 @@ namespace SdTools.Tests
                     pWiz.DialogResult = DialogResult.Abort;
                 }
             };
-            // Mono's message box draws its text, which it keeps in msgbox_text.
             using (new Dialogs(f =>
             {
                 if (f == pWiz)
@@ -59,7 +57,7 @@ namespace SdTools.Tests
                     f.BeginInvoke(t_Start);
                     return;
                 }
-                _seen.Add(f.Text + ": " + f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f));
+                _seen.Add(f.Text + ": " + Dialogs.Message(f));
                 Dialogs.Ok(f);
             }))
             {
