@@ -179,6 +179,7 @@ namespace SdTools
                             }
                             catch (Exception e)
                             {
+                                t_DecomressOK = false;
                                 _raiseErrorFunc(new Error(enErrorType.eET_Abort,e));
                             }
                             if (t_DecomressOK)
@@ -358,6 +359,7 @@ namespace SdTools
                                 }
                                 catch (Exception e)
                                 {
+                                    t_DecomressOK = false;
                                     _raiseErrorFunc(new Error(enErrorType.eET_Abort, e));
                                 }
                                 if (t_DecomressOK)
@@ -396,7 +398,7 @@ namespace SdTools
                         }
 
                     }
-                    else
+                    else if (null != t_Table) // data before any header has no table to go to
                     {
                         byte[] t_Clean = prvCheckAndRemoveChkSum(ref t_CrcOK, t_Arr); 
                         t_ByteData = new byte[t_Table.Data.Length + t_Clean.Length];
@@ -469,7 +471,8 @@ namespace SdTools
             byte[] t_BinDesig = new byte[t_DataLen - t_WithAdd];
             Array.Copy(pChunk, i, t_BinDesig, 0, t_DataLen - t_WithAdd);
             i += t_DataLen;
-            if (i > pChunk.Length)
+            //Check that the two CRCs and the name length read below are inside the chunk.
+            if ((i + 22) > pChunk.Length)
             {
                 return false;
             }
@@ -486,7 +489,7 @@ namespace SdTools
                 t_Len = 8;
             }
             i += 2 + t_Len;
-            if (i > pChunk.Length)
+            if ((i + 2) > pChunk.Length)
             {
                 return false;
             }
@@ -664,16 +667,19 @@ namespace SdTools
                     }
                 }
             }
+            else
+            {
+                pSI.Append = false; // a new file, also after an Append refused for another one
+            }
             Application.DoEvents();
         }
         /// <summary>
         /// Check if a path to save already exist in list.
-        /// Index 0 always return false.
+        /// The item asked about is not in the list yet.
         /// </summary>
         /// <param name="pPath">Save path</param>
         /// <returns>
         /// True if a path is already in use.
-        /// The function return false for Index 0.
         /// </returns>
         private bool prvIsPathExistInList(string pPath)
         {
@@ -685,7 +691,7 @@ namespace SdTools
                     t_Count++;
                 }
             }
-            return t_Count > 1;
+            return t_Count > 0;
         }
         /// <summary>
         /// Create a dialog box, exposing attributes of found log/row/data table
@@ -741,7 +747,7 @@ namespace SdTools
              _style = enWizardStyle.eWS_Alarms;
              SplitItem t_SI = null;
             Cursor.Current = Cursors.WaitCursor;
-            while ((t_ReadAmount = prvGetChunkFromFileStream(ref t_Content)) > 0)
+            while ((!_abort) && ((t_ReadAmount = prvGetChunkFromFileStream(ref t_Content)) > 0))
             {
                 t_TotalReadAmount += t_ReadAmount;
                 int t_ReadCounter = 0;
@@ -754,7 +760,7 @@ namespace SdTools
                     {
                         Exception t_E = new Exception("Corrupted SD file, row number " + (t_TotalReadAmount - t_ReadAmount + t_ReadCounter) / FILE_ROW_LENGTH + " - check sum failed.");
                         this._raiseErrorFunc(new Error(enErrorType.eET_Skip, t_E));
-                        break;
+                        continue;
                     }
                     if ((((byte)enFileType.eFT_Alarms) - 1) != t_Clean[0])
                     {
@@ -814,7 +820,7 @@ namespace SdTools
                         _sdObjUtil.AppendDataTo(t_Path, t_Alms);
                     }
                     this.OnIncreaseProgressBar();
-                } while (t_ReadCounter < t_ReadAmount);
+                } while ((!_abort) && (t_ReadCounter < t_ReadAmount));
             }
             _oBR.Close();
             _sdObjUtil.StopWriteSession();

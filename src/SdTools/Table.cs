@@ -101,6 +101,7 @@ namespace SdTools
             _plcName = t.PlcName;
             _uniqNumber = t.UniqueNumber;
             _designCRC = t.DesignCRC;
+            _key = t.Key;
             // Columns and data are copied deeply, so edits to the copy leave the source untouched.
             // The source must already have its columns set.
             _columns = new tblColumn[t._columns.Length];
@@ -680,7 +681,7 @@ namespace SdTools
 
         public override bool Equals(object obj)
         {
-            if (obj.GetType() != this.GetType())
+            if (obj == null || obj.GetType() != this.GetType())
             {
                 return false;
             }
@@ -692,7 +693,8 @@ namespace SdTools
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            // Built from what == compares, so equal tables give equal codes.
+            return DesignCRC ^ (int)UniqueNumber;
         }
 
         public static bool operator ==(Table t1, Table t2)

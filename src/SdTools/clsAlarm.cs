@@ -152,15 +152,15 @@ namespace SdTools
             i += 1; // 2
             // BitConverter reads in machine byte order, which is little-endian on the .NET
             // Framework desktop, so the WORD fields are taken as low byte first.
-            AlarmID = BitConverter.ToInt16(pAlarmBinData, i);
+            AlarmID = BitConverter.ToUInt16(pAlarmBinData, i);
             i += 2; // 4
             GroupPriority = pAlarmBinData[i];
             i += 1; // 5
             Valid = pAlarmBinData[i];
             i += 1; // 6
-            AlarmSSIndex = BitConverter.ToInt16(pAlarmBinData, i);
+            AlarmSSIndex = BitConverter.ToUInt16(pAlarmBinData, i);
             i += 2; // 8
-            GroupSSIndex = BitConverter.ToInt16(pAlarmBinData, i);
+            GroupSSIndex = BitConverter.ToUInt16(pAlarmBinData, i);
             i += 2; // 10
             Array.Copy(pAlarmBinData, i, _binTimeStartAlarm, 0, 8);
             i += 8; // 18
@@ -181,16 +181,17 @@ namespace SdTools
                 // The copy includes the terminator; a string longer than 127 characters would
                 // overflow the 128-byte destination and throw.
                 Array.Copy(pAlarmBinData, i, _alarmName, 0, incCounter + 1);
-                i = i + incCounter + 1;
-                incCounter = 0;
             }
+            // An empty string still takes its terminator.
+            i = i + incCounter + 1;
+            incCounter = 0;
             for (; pAlarmBinData[i + incCounter] != 0; incCounter++) ;
             if (incCounter > 0)
             {
                 Array.Copy(pAlarmBinData, i, _groupName, 0, incCounter + 1);
-                i = i + incCounter + 1;
-                incCounter = 0;
             }
+            i = i + incCounter + 1;
+            incCounter = 0;
             for (; pAlarmBinData[i + incCounter] != 0; incCounter++) ;
             if (incCounter > 0)
             {

@@ -13,7 +13,7 @@ namespace SdTools
 		{
 			byte[] t_Arr = null;
 
-			if ( (500) < (pStartIndx + pLen) ) {
+			if ( (pArr.Length) < (pStartIndx + pLen) ) {
 				return "";
 			}
 
@@ -40,13 +40,13 @@ namespace SdTools
             byte[] t_Arr = null;
             int t_Len = pLen;
 
-            if (pLen <= 0)
+            if (pLen < pStr.Length)
             {
                 t_Len = pStr.Length;
             }
 
             char[] t_Char = new char[t_Len];
-            t_Char = pStr.ToCharArray(0, pStr.Length);
+            pStr.CopyTo(0, t_Char, 0, pStr.Length);
 
             t_Arr = System.Text.Encoding.UTF8.GetBytes(t_Char);
 

@@ -68,24 +68,19 @@ namespace SdTools
         public void CreateSdObject(string pFilePath, Table pTable)
         {
             clsSdObjects obj = prvGetSdObjByFilePath(pFilePath);
-            // The new object is added to the list only after AppendData returns. If the append
-            // throws, the object is not tracked, and StopWriteSession never reaches its open
-            // session.
+            // The new object is tracked as soon as its session is open, so StopWriteSession
+            // closes it even if the append throws.
             bool bNewObj = obj == null;
             // Must create SdObject instance
             if (bNewObj)
             {
                 obj = new clsSdObjects(pFilePath);               
                 obj.InitWriteSession();
+                // Make sure Dispose the objet before the application terminates
+                _objs.Add(obj);
             }
 
             obj.AppendData(pTable);
-            
-            // Make sure Dispose the objet before the application terminates
-            if (bNewObj)
-            {
-                _objs.Add(obj);
-            }
         }
 
         /// <summary>

@@ -483,7 +483,7 @@ namespace SdTools
                     _fs.Seek(lPos, SeekOrigin.Begin);
                 }
             }
-            catch { }
+            catch { t = null; }
             return t;
         }
 

@@ -40,6 +40,45 @@ namespace SdTools.Tests
         }
 
         [Fact]
+        public void ASavePathAlreadyGivenToAnotherTableIsRefused()
+        {
+            string t_Dir = SdFiles.NewFolder();
+            // two tables of one name and PLC: the second is offered the first one's path
+            Table t_Old = SdFiles.MakeTable("Speeds", 7, 1111, 5);
+            Table t_New = SdFiles.MakeTable("Speeds", 7, 2222, 40);
+            string t_File = SdFiles.Write(t_Dir, "LOG.SD", SdFiles.LogFile(t_Old, 100).Concat(SdFiles.LogFile(t_New, 100)).ToArray());
+            List<string> t_Seen = new List<string>();
+            int t_Asked = 0;
+
+            SdFiles.Convert(t_File, t_Dir, s => s.ResolveLogFile(), f =>
+            {
+                t_Seen.Add(Dialogs.Message(f));
+                if (f is frmFoundFileDialog && ++t_Asked == 3)
+                {
+                    ((frmFoundFileDialog)f).SavePath = Path.Combine(t_Dir, "New.usd");
+                }
+                f.DialogResult = t_Asked > 3 ? DialogResult.Cancel : DialogResult.OK;
+            }, _errors);
+
+            Assert.Contains(t_Seen, m => m != null && m.Contains("already in use"));
+            Assert.Equal(new[] { SdFiles.RowAsRead(0, 5) }, SdFiles.ReadRows(Path.Combine(t_Dir, "Unknown_Speeds.usd")));
+            Assert.Equal(new[] { SdFiles.RowAsRead(0, 40) }, SdFiles.ReadRows(Path.Combine(t_Dir, "New.usd")));
+
+            // a file of another design refuses Append, and a new name then takes the table
+            string t_Third = SdFiles.Write(t_Dir, "LOG3.SD", SdFiles.LogFile(SdFiles.MakeTable("Speeds", 7, 3333, 9), 100));
+            t_Asked = 0;
+            SdFiles.Convert(t_Third, t_Dir, s => s.ResolveLogFile(), f =>
+            {
+                if (f is frmFoundFileDialog && ++t_Asked == 2)
+                {
+                    ((frmFoundFileDialog)f).SavePath = Path.Combine(t_Dir, "Third.usd");
+                }
+                f.DialogResult = t_Asked > 2 ? DialogResult.Cancel : DialogResult.OK;
+            }, _errors);
+            Assert.Equal(new[] { SdFiles.RowAsRead(0, 9) }, SdFiles.ReadRows(Path.Combine(t_Dir, "Third.usd")));
+        }
+
+        [Fact]
         public void DataTablesFilesConvertTheirRowsInOneOrManyDataBlocks()
         {
             string t_Dir = SdFiles.NewFolder();
@@ -60,13 +99,22 @@ namespace SdTools.Tests
             SdFiles.Convert(SdFiles.Write(t_Dir, "DT2.SD", SdFiles.DTFile(t_Small)), t_Dir, s => s.ResolveDTFile(), Dialogs.Ok, _errors);
             Assert.Empty(_errors);
             Assert.Equal(new[] { SdFiles.RowAsRead(0, -5), SdFiles.RowAsRead(1, 6), SdFiles.RowAsRead(2, 7) }, SdFiles.ReadRows(Path.Combine(t_Dir, "South_Pump.usd")));
+
+            // a data block whose short at offset 16 (data offset 12) is 492, which ends 2 bytes short of the block
+            Table t_Odd = SdFiles.MakeTable("Valve", 7, 7003, 1, 2);
+            t_Odd.Data[12] = 0xEC;
+            t_Odd.Data[13] = 0x01;
+            SdFiles.Convert(SdFiles.Write(t_Dir, "DT3.SD", SdFiles.DTFile(t_Odd)), t_Dir, s => s.ResolveDTFile(), Dialogs.Ok, _errors);
+            Assert.Empty(_errors);
+            Assert.Equal(SdFiles.RowAsRead(1, 2), SdFiles.ReadRows(Path.Combine(t_Dir, "Unknown_Valve.usd"))[1]);
         }
 
         [Fact]
         public void AlarmsFileConvertsEachAlarmToARow()
         {
             string t_Dir = SdFiles.NewFolder();
-            string t_File = SdFiles.Write(t_Dir, "ALARMS.SD", SdFiles.AlarmsFile(12, "Mixer", 4, 17));
+            // the third alarm has an empty name
+            string t_File = SdFiles.Write(t_Dir, "ALARMS.SD", SdFiles.AlarmsFile(12, "Mixer", 4, 17).Concat(SdFiles.AlarmBlock(12, "Mixer", 2, 9, "\0Pumps\0High\0")).ToArray());
 
             List<SplitItem> t_Result = SdFiles.Convert(t_File, t_Dir, s => s.ResolveAlarmsLogData(), Dialogs.Ok, _errors);
 
@@ -75,7 +123,8 @@ namespace SdTools.Tests
             string t_Off = "00/00/2000 00:00:00";
             Assert.Equal(new[] {
                 new[] { "0", "High", "3", "Pumps", "4", "Alarm4", "21/09/2024 56:34:12", t_Off, t_Off, t_Off },
-                new[] { "1", "High", "3", "Pumps", "17", "Alarm17", "21/09/2024 56:34:12", t_Off, t_Off, t_Off } },
+                new[] { "1", "High", "3", "Pumps", "17", "Alarm17", "21/09/2024 56:34:12", t_Off, t_Off, t_Off },
+                new[] { "2", "High", "3", "Pumps", "9", "", "21/09/2024 56:34:12", t_Off, t_Off, t_Off } },
                 SdFiles.ReadRows(Path.Combine(t_Dir, "Mixer_Alarms Log.usd")));
         }
 
@@ -130,13 +179,29 @@ namespace SdTools.Tests
             Assert.Equal(enErrorType.eET_Abort, _errors.Single().ErrorType);
             Assert.StartsWith("Invalid File.", _errors.Single().Message);
 
-            // a block whose checksum fails is skipped
+            // a block whose checksum fails is skipped, and the next one converted
             byte[] t_Content = SdFiles.AlarmsFile(12, "Mixer", 4, 5);
             t_Content[100]++;
             _errors.Clear();
             SdFiles.Convert(SdFiles.Write(t_Dir, "BAD.SD", t_Content), t_Dir, s => s.ResolveAlarmsLogData(), Dialogs.Ok, _errors);
             Assert.Equal(enErrorType.eET_Skip, _errors.Single().ErrorType);
-            Assert.Empty(Directory.GetFiles(t_Dir, "*.usd"));
+            Assert.Equal("5", SdFiles.ReadRows(Path.Combine(t_Dir, "Mixer_Alarms Log.usd")).Single()[4]);
+
+            // a wrong structure version stops the conversion, also of a later 5 MB chunk
+            byte[] t_Big = new byte[10241 * 512];
+            SdFiles.AlarmBlock(13, "Oven", 3, 4, "A\0G\0P\0").CopyTo(t_Big, 0);
+            SdFiles.AlarmBlock(13, "Oven", 2, 5, "A\0G\0P\0").CopyTo(t_Big, 10240 * 512);
+            _errors.Clear();
+            Assert.Empty(SdFiles.Convert(SdFiles.Write(t_Dir, "BIG.SD", t_Big), t_Dir, s => s.ResolveAlarmsLogData(), Dialogs.Ok, _errors));
+            Assert.Equal("Alarm Structure Version mismatch.", _errors.Single().Message);
+        }
+
+        [Fact]
+        public void APlcNameAtTheEndOfABlockIsRead()
+        {
+            byte[] t_Block = new byte[512];
+            System.Text.Encoding.ASCII.GetBytes("Press").CopyTo(t_Block, 491);
+            Assert.Equal("Press", clsByteArrSrv.ByteArrToString(t_Block, 491, 21, true));
         }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using SdTools;
@@ -146,24 +147,27 @@ namespace SdTools.Tests
         /// </summary>
         public static byte[] AlarmsFile(uint pUnique, string pPlcName, params int[] pAlarmIDs)
         {
-            List<byte> t_File = new List<byte>();
-            foreach (int t_ID in pAlarmIDs)
-            {
-                byte[] t_Clean = new byte[508];
-                t_Clean[1] = 2;
-                t_Clean[2] = 1;
-                Put(t_Clean, 4, BitConverter.GetBytes(pUnique));
-                Put(t_Clean, 8, Encoding.ASCII.GetBytes(pPlcName));
-                byte[] t_Alarm = new byte[320];
-                t_Alarm[1] = 3;
-                Put(t_Alarm, 2, BitConverter.GetBytes((short)t_ID));
-                Put(t_Alarm, 10, new byte[] { 0x12, 0x34, 0x56, 0, 0x21, 0x09, 0x24 });
-                Put(t_Alarm, 64, Encoding.ASCII.GetBytes("Alarm" + t_ID + "\0Pumps\0High\0"));
-                Put(t_Clean, 28, t_Alarm);
-                t_File.AddRange(BitConverter.GetBytes(clsByteArrSrv.CalcCheckSum(t_Clean)));
-                t_File.AddRange(t_Clean);
-            }
-            return t_File.ToArray();
+            return pAlarmIDs.SelectMany(t_ID => AlarmBlock(pUnique, pPlcName, 2, t_ID, "Alarm" + t_ID + "\0Pumps\0High\0")).ToArray();
+        }
+
+        /// <summary>
+        /// One checksummed Alarms block of structure version pVersion; pTexts holds the name, group
+        /// name and priority text, each ending in a zero.
+        /// </summary>
+        public static byte[] AlarmBlock(uint pUnique, string pPlcName, byte pVersion, int pID, string pTexts)
+        {
+            byte[] t_Clean = new byte[508];
+            t_Clean[1] = pVersion;
+            t_Clean[2] = 1;
+            Put(t_Clean, 4, BitConverter.GetBytes(pUnique));
+            Put(t_Clean, 8, Encoding.ASCII.GetBytes(pPlcName));
+            byte[] t_Alarm = new byte[320];
+            t_Alarm[1] = 3;
+            Put(t_Alarm, 2, BitConverter.GetBytes((short)pID));
+            Put(t_Alarm, 10, new byte[] { 0x12, 0x34, 0x56, 0, 0x21, 0x09, 0x24 });
+            Put(t_Alarm, 64, Encoding.ASCII.GetBytes(pTexts));
+            Put(t_Clean, 28, t_Alarm);
+            return BitConverter.GetBytes(clsByteArrSrv.CalcCheckSum(t_Clean)).Concat(t_Clean).ToArray();
         }
 
         /// <summary>
@@ -177,7 +181,15 @@ namespace SdTools.Tests
                 Splitter t_Splitter = new Splitter();
                 t_Splitter.OnIncreaseProgressBar += delegate { };
                 t_Splitter.OnAddFile += delegate { };
-                t_Splitter.RaiseErrorFunc = delegate (Error pErr) { pErrors.Add(pErr); };
+                // as the wizard page, an error of type Abort stops the Splitter
+                t_Splitter.RaiseErrorFunc = delegate (Error pErr)
+                {
+                    pErrors.Add(pErr);
+                    if (pErr.ErrorType == enErrorType.eET_Abort)
+                    {
+                        t_Splitter.Abort = true;
+                    }
+                };
                 t_Splitter.OwnerForm = t_Owner;
                 t_Splitter.SdObjUtility = new clsSdObjUtil();
                 t_Splitter.TargetPath = pTarget;
