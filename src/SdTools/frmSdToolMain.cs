@@ -1306,8 +1306,9 @@ namespace SdTools
          //
          private void treeProject_AfterSelect(object sender, TreeViewEventArgs e) {
             // With pNoRepeat true this returns null when the new node points at the same file as
-            // the previous one, so moving between nodes of one file does not reload the grid.
-            string fullPath = prvGetSelectedTableFilePath(true);
+            // the previous one, so moving between nodes of one file does not reload the grid. With
+            // no reader shown (the convert wizard drops it) the file is always loaded.
+            string fullPath = prvGetSelectedTableFilePath(null != _currSdDataReader);
             if( null != fullPath ) {
                if (File.Exists(fullPath) ) {
                   prvGetDisplayedTableName(false);
@@ -1601,7 +1602,7 @@ namespace SdTools
          private void prvShowHelp(Form pOwner, enHelpFileMapIndex pTopicIndex) {
              if(pTopicIndex > enHelpFileMapIndex.eHFMI_Undef ) {
                  HelpNavigator navigator = HelpNavigator.TopicId;
-                 Help.ShowHelp(pOwner, "file:" + Application.StartupPath + "\\" + HELP_FILE_NAME, navigator, pTopicIndex.ToString());
+                 Help.ShowHelp(pOwner, "file:" + Application.StartupPath + "\\" + HELP_FILE_NAME, navigator, ((int)pTopicIndex).ToString());
              }
              else
          Help.ShowHelp(pOwner, "file:" + Application.StartupPath + "\\" + HELP_FILE_NAME);      
@@ -1761,6 +1762,7 @@ namespace SdTools
                bindingNavigatorPositionItem.SelectionStart = 0;
                bindingNavigatorPositionItem.SelectionLength = bindingNavigatorPositionItem.Text.Length;
                prvDisplayPageData();
+               prvUpdateNavigator();
             }
             else {
                bindingNavigatorPositionItem.SelectionStart = 0;
@@ -1772,7 +1774,12 @@ namespace SdTools
             Keys k = e.KeyCode;
             switch(k) {
             case Keys.Enter:
-               bindingNavigatorPositionItem.PerformClick();
+               // Neither the grid nor the form causes validation, so the typed page is checked and
+               // applied here, as toolBtnGoToRow_Click does for the row box.
+               CancelEventArgs cea = new CancelEventArgs();
+               bindingNavigatorPositionItem_Validating(sender, cea);
+               if( false == cea.Cancel )
+                  bindingNavigatorPositionItem_Validated(sender, e);
                break;
             }
          }
@@ -1941,6 +1948,7 @@ namespace SdTools
                Settings.Default.Save();
                // The navigator is updated before the page is drawn. The page is drawn only when
                // files are loaded, because prvDisplayPageData dereferences _currSdDataReader.
+               prvInitPageBrowserControl();
                prvUpdateNavigator();
                if (_sites != null && _sites.Count > 0)
                   prvDisplayPageData();

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -79,16 +78,22 @@ namespace SdTools.Tests
             return t_Usd;
         }
 
-        private void TypeIn(string pBox, string pText, bool pValid)
+        /// <summary>
+        /// Types a page number and presses Enter.
+        /// </summary>
+        private void TypePage(string pText)
         {
-            Get<ToolStripTextBox>(pBox).Text = pText;
-            CancelEventArgs t_Args = new CancelEventArgs();
-            Call(pBox + "_Validating", null, t_Args);
-            Assert.Equal(pValid, !t_Args.Cancel);
-            if (pValid)
-            {
-                Call(pBox + "_Validated", null, EventArgs.Empty);
-            }
+            Get<ToolStripTextBox>("bindingNavigatorPositionItem").Text = pText;
+            Call("bindingNavigatorPositionItem_KeyUp", null, new KeyEventArgs(Keys.Enter));
+        }
+
+        /// <summary>
+        /// View > Rows in Page.
+        /// </summary>
+        private void RowsInPage(string pRows)
+        {
+            Get<ToolStripComboBox>("cboNumOfRows").SelectedItem = pRows;
+            Click("cboNumOfRows_DropDownClosed");
         }
 
         [Fact]
@@ -150,7 +155,11 @@ namespace SdTools.Tests
         [Fact]
         public void NavigatorPagesThroughTheRows()
         {
+            // the file fits one page of 100 rows, and is paged once pages hold 25
+            RowsInPage("100");
             Open();
+            Assert.False(Get<ToolStripButton>("bindingNavigatorMoveNextItem").Enabled);
+            RowsInPage("25");
             Assert.Equal("of 3", Get<ToolStripLabel>("bindingNavigatorCountItem").Text);
             Get<ToolStripButton>("bindingNavigatorMoveNextItem").PerformClick();
             Assert.Equal(Ids(25, 25), Shown());
@@ -163,17 +172,26 @@ namespace SdTools.Tests
             Get<ToolStripButton>("bindingNavigatorMoveFirstItem").PerformClick();
             Assert.Equal(Ids(0, 25), Shown());
 
-            TypeIn("bindingNavigatorPositionItem", "3", true);
+            TypePage("3");
             Assert.Equal(Ids(50, 10), Shown());
-            TypeIn("bindingNavigatorPositionItem", "4", false);
+            Assert.False(Get<ToolStripButton>("bindingNavigatorMoveNextItem").Enabled);
+            TypePage("4");
             Assert.Equal("3", Get<ToolStripTextBox>("bindingNavigatorPositionItem").Text);
 
             // View > Rows in Page: 50 rows a page, kept in the settings
-            Get<ToolStripComboBox>("cboNumOfRows").SelectedItem = "50";
-            Click("cboNumOfRows_DropDownClosed");
+            RowsInPage("50");
             Assert.Equal(Ids(50, 10), Shown());
             Assert.Equal("of 2", Get<ToolStripLabel>("bindingNavigatorCountItem").Text);
             Assert.Equal(50, Settings.Default.NumberOfRowsInPage);
+        }
+
+        [Fact]
+        public void ACancelledWizardLeavesTheShownFilePaging()
+        {
+            Open();
+            Click("toolStartLogToSDWizard_Click", f => f.DialogResult = DialogResult.Cancel);
+            Get<ToolStripButton>("bindingNavigatorMoveNextItem").PerformClick();
+            Assert.Equal(Ids(25, 25), Shown());
         }
 
         [Fact]
