@@ -264,7 +264,7 @@ namespace SdTools
                 for (int i = 0; i < pTables.Length; i++)
                 {
                     // A new workbook may hold fewer sheets than there are tables. A sheet is added
-                    // only when cnt runs past the count read at the start.
+                    // only when cnt runs past the count read at the start, after the last one filled.
                     if (Nsheets < cnt)      // there is not enought sheet
                     {
                         _excelSheets.GetType().InvokeMember(
@@ -272,7 +272,7 @@ namespace SdTools
                             BindingFlags.InvokeMethod,
                             null,
                             _excelSheets,
-                            new object[] { 1 });
+                            new object[] { Missing.Value, _excelSheet });
                     }
                     _excelSheet = _excelSheets.GetType().InvokeMember(
                         "Item",
@@ -447,10 +447,17 @@ namespace SdTools
                     bw.RunWorkerAsync(dataList);
                 }
                 // Blocks until the completion handler hides the form. The export, the save and the
-                // Excel shutdown have finished by the time this returns.
+                // Excel shutdown have finished by the time this returns, or, after Cancel, once the
+                // worker has ended.
+                frmProgress waitForm = _waitForm;
                 _waitForm.ShowDialog(pOwner as IWin32Window);
+                while (bw.IsBusy)
+                {
+                    Application.DoEvents();
+                }
                 Thread.Sleep(200);
                 _waitForm = null;
+                waitForm.Dispose();
                 _busy = false;
                 if (DialogResult.No == eBehavior)
                     pSdReader.RestorePosition();
@@ -640,8 +647,8 @@ namespace SdTools
                 pGrid.SelectAll();
                 pGrid.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableAlwaysIncludeHeaderText;
 
-                // The clipboard is written only when some cell is selected. An empty grid pastes
-                // whatever the clipboard already holds.
+                // The selected cells are copied; a grid with no rows copies its header row alone, so
+                // nothing the clipboard already held is pasted.
                 if (pGrid.GetCellCount(System.Windows.Forms.DataGridViewElementStates.Selected) > 0)
                 {
                     try
@@ -657,6 +664,10 @@ namespace SdTools
                         _exportResult = enExportReport.eER_Error;
                         return;
                     }
+                }
+                else
+                {
+                    Clipboard.SetText(String.Join("\t", pGrid.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText)));
                 }
                 // The height is rows + 1 for the header row. The range is selected because Paste
                 // writes at the selection.

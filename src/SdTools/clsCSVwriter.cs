@@ -111,10 +111,17 @@ namespace SdTools
                 // here the bw thread is run in parallel
                 // the below ShowDialog function will not return and
                 // execution will be blocked untill the bw thread completed
+                frmProgress lWaitForm = _waitForm;
                 _waitForm.ShowDialog(pOwner);
+                // Cancel closes the dialog while the worker may still be writing; wait for it.
+                while (bw.IsBusy)
+                {
+                    Application.DoEvents();
+                }
                 // Short pause after the dialog returns, before the caller goes on.
                 Thread.Sleep(200);
                 _waitForm = null; // Don't use any of _waitForm object members after this, _waitForm maight be deleted by _waitForm.ShowDialog(pOwner) return wirthin the bw Cancel or bw_RunWorkerCompleted functions
+                lWaitForm.Dispose();
                 //if canceled yes return prosess is running so the original seek position should be restored
                 if (DialogResult.No == lResult)
                 {
@@ -162,6 +169,18 @@ namespace SdTools
 
         }
 
+        /// <summary>
+        /// A field holding a comma, quote or line break is quoted, its quotes doubled.
+        /// </summary>
+        private static string prvCsvField(string pField)
+        {
+            if (pField.IndexOfAny(new char[] { ',', '"', '\r', '\n' }) < 0)
+            {
+                return pField;
+            }
+            return "\"" + pField.Replace("\"", "\"\"") + "\"";
+        }
+
         #region BackgroundWorker
 
         private void bw_ProgressChanged(object sender, ProgressChangedEventArgs e)
@@ -187,8 +206,17 @@ namespace SdTools
         private void bw_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // Closing here flushes the last buffered rows and releases the file before a cancelled
-            // export deletes it.
-            prvClose(); // close file stream and other I/O resources
+            // export deletes it. A write that failed on the worker or in this last flush makes the
+            // export an error.
+            Exception lError = e.Error;
+            try { prvClose(); } // close file stream and other I/O resources
+            catch (Exception exp) { lError = lError ?? exp; }
+            if (lError != null)
+            {
+                lError.Source = this.GetType().ToString();
+                _err = new Error(enErrorType.eET_Abort, lError);
+                _exportResult = enExportReport.eER_Error;
+            }
             if (e.Cancelled)
             {
                 File.Delete(_sFilePath);
@@ -210,11 +238,11 @@ namespace SdTools
             int currPercentage = 0;
             int rowCounter = 0;
 
-            _sw.WriteLine(String.Join(",", _cvsColumnNames));
+            _sw.WriteLine(String.Join(",", _cvsColumnNames.Select(prvCsvField)));
             String[] nextDataRow;
             while ((nextDataRow = _sdObjects.GetNextDataRow) != null)
             {
-                _sw.WriteLine(String.Join(",", nextDataRow));
+                _sw.WriteLine(String.Join(",", nextDataRow.Select(prvCsvField)));
                 rowCounter++;
                 // Cancel is read from the progress window's DialogResult, which is set when the
                 // user closes it with Cancel.
@@ -246,10 +274,10 @@ namespace SdTools
             String[] _cvsColumnNames = _sdObjects.ColHeaderNames;
             int lastPercentage = 0;
             int currPercentage = 0;
-            _sw.WriteLine(String.Join(",", _cvsColumnNames));
+            _sw.WriteLine(String.Join(",", _cvsColumnNames.Select(prvCsvField)));
             for (int i = 0; i < lExportData.Count; i++)
             {
-                _sw.WriteLine(String.Join(",", lExportData[i]));
+                _sw.WriteLine(String.Join(",", lExportData[i].Select(prvCsvField)));
                 if (_waitForm.DialogResult == System.Windows.Forms.DialogResult.Cancel)
                 {
                     _exportResult = enExportReport.eER_Canceled;

@@ -21,14 +21,14 @@ namespace SdTools.Tests
             return t_Reader;
         }
 
-        private static enExportReport Export(clsSdObjects pReader, string pCsv, System.Action<Form> pAnswer)
+        private static enExportReport Export(clsSdObjects pReader, string pCsv, System.Action<Form> pAnswer, string pError = null)
         {
             using (new Dialogs(pAnswer))
             using (Form t_Owner = new Form())
             {
                 Error t_Err;
                 enExportReport t_Report = new clsCSVwriter().ExportTo(pCsv, pReader, t_Owner, out t_Err);
-                Assert.Null(t_Err);
+                Assert.Equal(pError, t_Err?.Message);
                 return t_Report;
             }
         }
@@ -41,6 +41,8 @@ namespace SdTools.Tests
             using (clsSdObjects t_Reader = UsdReader(t_Dir, 5, -3))
             {
                 Assert.Equal(enExportReport.eER_NoError, Export(t_Reader, t_Csv, Dialogs.Ok));
+                // a write that fails on the way is the export's error
+                Assert.Equal(enExportReport.eER_Error, Export(t_Reader, "/dev/full", Dialogs.Ok, "Disk full. Path /dev/full"));
             }
             Assert.Equal(new[] { "Row # ,Speed (Integer),Pos (Long; 2),Label (String; 8)", "0,5,50; -5,r5", "1,-3,-30; 3,r-3" },
                 File.ReadAllLines(t_Csv));
