@@ -101,9 +101,14 @@ namespace SdTools
             // Previously loaded tables are cleared and the abort flag is reset before a new load,
             // so a failed load leaves the list empty or partly filled.
             Dispose();                                              
-            prvBuildTables(xtr);
-
-            xtr.Close();
+            try
+            {
+                prvBuildTables(xtr);
+            }
+            finally
+            {
+                xtr.Close();
+            }
 
             // The dialog is shown only when loading was not aborted.
             if (!_abortMission)
@@ -166,8 +171,9 @@ namespace SdTools
                     // copy current row data into buffer
                     int lLength1 = 508 >  t.Data.Length - lDataByteIndex ? t.Data.Length-lDataByteIndex : 508;
                     // The last chunk may carry fewer than 508 bytes. Only that many are copied
-                    // into the reused 508-byte buffer.
+                    // into the reused 508-byte buffer, and the rest of it is zeroed.
                     Array.Copy(t.Data, lDataByteIndex, bCBytes, 0, lLength1);
+                    Array.Clear(bCBytes, lLength1, 508 - lLength1);
 
                     // calculate checksum for current row data 
                     int checkSum = clsByteArrSrv.CalcCheckSum(bCBytes);
@@ -354,16 +360,16 @@ namespace SdTools
                     temp = BitConverter.GetBytes(tableFields);
                     Array.Copy(temp, 0, bTempBytes, 10, 2);
 
-                    // Column.ReadOnly
+                    // Column.ReadOnly, as true/false or 1/0; a missing node is 0
                     bTempBytes[12] = 0;
-                    if (bool.Parse(prvGetNodeValue(xmlColumn, "ReadOnly", "0")))
+                    if (prvIsTrue(prvGetNodeValue(xmlColumn, "ReadOnly", "0")))
                     {
                         bTempBytes[12] = 1;
                     }
 
                     // Column.PartOfProject
                     bTempBytes[13] = 0;
-                    if (bool.Parse(prvGetNodeValue(xmlColumn, "PartOfProject", "0")))
+                    if (prvIsTrue(prvGetNodeValue(xmlColumn, "PartOfProject", "0")))
                     {
                         bTempBytes[13] = 1;
                     }
@@ -501,6 +507,15 @@ namespace SdTools
         }
 
         /// <summary>
+        /// A flag node's value: true/false or 1/0
+        /// </summary>
+        bool prvIsTrue(string pValue)
+        {
+            bool flag;
+            return bool.TryParse(pValue, out flag) ? flag : pValue.Trim() == "1";
+        }
+
+        /// <summary>
         /// Raise error event 
         /// </summary>
         /// <param name="e">Exception instance</param>
@@ -564,10 +579,11 @@ namespace SdTools
             tableDesigsLengthCompressed = (Int16)(z.Length);
 
             string strError;
-            // This reserves room for the fields that follow the design, plus the name. With a
-            // 300-byte compressed design and a 10-character name, 16 + 300 + 50 + 10 = 376 fits,
-            // while 460 or more does not.
-            if ((index + tableDesigsLengthCompressed + 50 + t.Name.Length) > 512)      // +50 +TableName.Length!!!!
+            // This reserves room for the fields that follow the design, plus the name: a pad byte
+            // after an odd design, 38 bytes of fields and the 19-byte message. With a 300-byte
+            // compressed design and a 10-character name, 16 + 300 + 58 + 10 = 384 fits, while a
+            // design and name of 439 bytes or more do not.
+            if ((index + tableDesigsLengthCompressed + 58 + t.Name.Length) > 512)      // +58 +TableName.Length!!!!
             {
                 strError = "Table design is too big. File could not be created." + '\n'
                 + "Reduce table row size and try again.";

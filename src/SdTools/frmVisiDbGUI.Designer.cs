@@ -214,6 +214,7 @@ namespace SdTools
             // 
             // mnuBtnCreateData
             // 
+            this.mnuBtnCreateData.Enabled = false;
             this.mnuBtnCreateData.Image = ((System.Drawing.Image)(resources.GetObject("mnuBtnCreateData.Image")));
             this.mnuBtnCreateData.ImageTransparentColor = System.Drawing.Color.White;
             this.mnuBtnCreateData.Name = "mnuBtnCreateData";

@@ -107,7 +107,10 @@ namespace SdTools
                 this.lsbTables.Items.Add(table.Name);
             }
             // Raises SelectedIndexChanged, which shows the first table in the grid.
-            this.lsbTables.SelectedIndex = 0;
+            if (this.lsbTables.Items.Count > 0)
+            {
+                this.lsbTables.SelectedIndex = 0;
+            }
         }
 
         //#########################################################
@@ -277,7 +280,9 @@ namespace SdTools
                 bw.Write(pData);
             }
             catch (Exception e)
-            { }
+            {
+                MessageBox.Show(this, e.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
             finally
             {
                 // Closing the writer first flushes its buffer into the stream.

@@ -24,7 +24,8 @@ namespace SdTools.Tests
         }
 
         /// <summary>
-        /// A DB structure of three tables and one with a bad column. Recipe and Setup have
+        /// A DB structure of four tables and one with a bad column; Plain has no flag nodes in
+        /// one column and ReadOnly as 1 in the other. Recipe and Setup have
         /// designs whose compressed length is odd, so their .udt files read back (NOTES.md).
         /// </summary>
         private static string DbFile()
@@ -34,6 +35,8 @@ namespace SdTools.Tests
                 + Table(2, "Setup", 2, Column("Max", 4, 1, ""), Column("Flags", 1, 3, "A\u00ffB\u00ffC"))
                 + Table(3, "Fixed", 1, Column("Id", 2, 1, "", true), Column("Part", 5, 1, "", false, true))
                 + Table(4, "Broken", 1, Column("Bad", 0, 1, ""))
+                + Table(5, "Plain", 1, Column("Id", 2, 1, "").Replace("<ReadOnly>false</ReadOnly><PartOfProject>false</PartOfProject>", ""),
+                    Column("On", 2, 1, "").Replace("<ReadOnly>false", "<ReadOnly>1"))
                 + "</DB>";
             string t_Path = Path.Combine(SdFiles.NewFolder(), "db.xml");
             File.WriteAllText(t_Path, t_Xml);
@@ -54,6 +57,7 @@ namespace SdTools.Tests
             string t_Cell = null;
             bool t_CanBuildFixed = true;
             Exception t_Failed = null;
+            string t_NoFolder = Path.Combine(SdFiles.NewFolder(), "none", "Setup.udt");
             Action<Form> t_Answer = delegate (Form pForm)
             {
                 frmVisiDbGUI t_Gui = pForm as frmVisiDbGUI;
@@ -73,6 +77,8 @@ namespace SdTools.Tests
                             t_Gui.grdTable.CurrentCell = t_Gui.grdTable[1, 0];
                             Dialogs.Call(t_Gui, "grdTable_KeyUp", null, new KeyEventArgs(Keys.F2));
                             Dialogs.Call(t_Gui, "grdTable_CellDoubleClick", null, new DataGridViewCellEventArgs(2, 1));
+                            // a build saved where no file can be written tells so
+                            Dialogs.Call(t_Gui, "mnuBtnCreateData_Click", null, EventArgs.Empty);
                             t_Tables.SelectedIndex = 2;
                             t_CanBuildFixed = Dialogs.Field<ToolStripMenuItem>(t_Gui, "mnuBtnCreateData").Enabled;
                             Dialogs.Call(t_Gui, "grdTable_CellDoubleClick", null, new DataGridViewCellEventArgs(1, 0));
@@ -94,6 +100,10 @@ namespace SdTools.Tests
                     }
                     Dialogs.Call(t_Edit, "btnOK_Click", null, EventArgs.Empty);
                 }
+                else if (pForm.Text == "Save DT data")
+                {
+                    Dialogs.PickFile(pForm, t_NoFolder);
+                }
                 else
                 {
                     Dialogs.Ok(pForm);
@@ -108,6 +118,7 @@ namespace SdTools.Tests
                 Assert.False(t_CanBuildFixed);
                 // the Read Only cell tells so in a message box instead of opening the dialog
                 Assert.StartsWith("MessageBoxForm", t_Dialogs.Seen.Last());
+                Assert.Contains(t_Dialogs.Seen, d => d.StartsWith("MessageBoxForm") && d.Contains(t_NoFolder));
             }
 
             string t_Dir = SdFiles.NewFolder();
@@ -133,7 +144,7 @@ namespace SdTools.Tests
         {
             clsVisiDbSrv t_Srv = new clsVisiDbSrv();
             t_Srv.LoadDbFromXML(DbFile(), false);
-            Assert.Equal(new[] { "Recipe", "Setup", "Fixed" }, t_Srv.Tables.Select(t => t.Name));
+            Assert.Equal(new[] { "Recipe", "Setup", "Fixed", "Plain" }, t_Srv.Tables.Select(t => t.Name));
             Table t_Recipe = t_Srv.Tables[0];
             Assert.Equal(new[] { "Speed (Integer)", "Pos (Long, 2)", "Label (String, 2)" }, t_Recipe.ColumnHeaders);
             Assert.Equal(new[] { "Pos", "X", "Y" }, t_Recipe.Fields[1].Descriptions);
@@ -142,6 +153,8 @@ namespace SdTools.Tests
             Assert.Equal(new byte[40 * (2 + 8 + 2 * 8)], t_Recipe.Data);
             tblColumn[] t_Fixed = t_Srv.Tables[2].Fields;
             Assert.Equal(new[] { true, false, false, true }, new[] { t_Fixed[0].ReadOnly, t_Fixed[0].PartOfProject, t_Fixed[1].ReadOnly, t_Fixed[1].PartOfProject });
+            tblColumn[] t_Plain = t_Srv.Tables[3].Fields;
+            Assert.Equal(new[] { false, false, true, false }, new[] { t_Plain[0].ReadOnly, t_Plain[0].PartOfProject, t_Plain[1].ReadOnly, t_Plain[1].PartOfProject });
 
             // a file that is no XML aborts the load through the error callback, and no window opens
             List<Error> t_Errors = new List<Error>();
@@ -154,6 +167,19 @@ namespace SdTools.Tests
             Assert.True(t_Srv.ErrorOccurred);
             Assert.Empty(t_Srv.Tables);
             Assert.Equal(enErrorType.eET_Abort, t_Errors.Single().ErrorType);
+
+            // a structure without a valid table opens an empty window that builds nothing
+            bool t_CanBuild = true;
+            using (Dialogs t_Dialogs = new Dialogs(delegate (Form pForm)
+            {
+                t_CanBuild = Dialogs.Field<ToolStripMenuItem>(pForm, "mnuBtnCreateData").Enabled;
+                pForm.BeginInvoke((Action)pForm.Close);
+            }))
+            {
+                t_Srv.LoadDbFromXML(SdFiles.Write(SdFiles.NewFolder(), "db.xml", System.Text.Encoding.ASCII.GetBytes("<DB>" + Table(4, "Broken", 1, Column("Bad", 0, 1, "")) + "</DB>")), true);
+                Assert.StartsWith("frmVisiDbGUI", t_Dialogs.Seen.Single());
+            }
+            Assert.False(t_CanBuild);
         }
 
         [Fact]
@@ -178,7 +204,14 @@ namespace SdTools.Tests
 
             List<Error> t_Errors = new List<Error>();
             t_Srv.RaiseErrorCallBack = delegate (Error pErr, ref bool pAbort) { t_Errors.Add(pErr); pAbort = true; };
-            t_Table.Name = new string('N', 460);
+            // a name that with the compressed design leaves too little room for the fields after them
+            byte[] t_Zip = null;
+            t_Table.Name = "";
+            while (t_Zip == null || t_Zip.Length + t_Table.Name.Length < 440)
+            {
+                t_Table.Name += "N";
+                clsByteArrSrv.CompressZip(t_Table.CreateDesign(), out t_Zip);
+            }
             Assert.All(t_Srv.CreateDTFileForSD(t_Table), b => Assert.Equal(0, b));
             Assert.True(t_Srv.ErrorOccurred);
             Assert.StartsWith("Table design is too big.", t_Errors.Single().Message);
