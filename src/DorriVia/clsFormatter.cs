@@ -111,11 +111,11 @@ namespace DorriVia
 					break;
 				}
 				case enCallbackCommand.DONE:
-					// An empty string in the DONE payload is taken as failure; any other text
-					// counts as success and leads to folder creation.
+					// An empty string in the DONE payload is taken as failure, unless a write-protect
+					// report came first; any other text counts as success and leads to folder creation.
 					var result = Marshal.PtrToStringAnsi(action);
 					if (result == "") //there was an error so return a fail
-						_result= enFormatResult.eFR_UnknownFail;
+						_result = (enFormatResult.eFR_WriteProtectedFail == _result) ? _result : enFormatResult.eFR_UnknownFail;
 					else
 					{
 						prvCreateFolders();
@@ -128,6 +128,7 @@ namespace DorriVia
 							formatResult.StartInfo.FileName = sDriveLetter;
 							formatResult.StartInfo.UseShellExecute = true;
 							formatResult.Start();
+							formatResult.Dispose();
 						}
 					}
 					if (mPicProgress != null)

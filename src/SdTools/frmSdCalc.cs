@@ -314,13 +314,14 @@ namespace SdTools
 
         /// <summary>
         /// Usable bytes are the card size times GIGA_BYTES minus the space held by fixed-size data
-        /// tables. For example, 1 GB at 512 bytes/sec with no fixed tables gives 1,073,741,824 /
-        /// 512 = 2,097,152 s, shown as 24 days, 6 hours, 32 minutes and 32 seconds.
+        /// tables when Data Tables is checked. For example, 1 GB at 512 bytes/sec with no fixed
+        /// tables gives 1,073,741,824 / 512 = 2,097,152 s, shown as 24 days, 6 hours, 32 minutes
+        /// and 32 seconds.
         /// </summary>
         private void prvCalcDaysHoursSeconds(double pBytesPerSec)
         {
             // calc Usable = converted GB-to-Bytes minus ...
-            double usable = GIGA_BYTES * (double)cboSdSize.SelectedItem - prvDTFixed();
+            double usable = GIGA_BYTES * (double)cboSdSize.SelectedItem - (chkDT.Checked ? prvDTFixed() : 0);
 
             ulong secs = 0;
             ulong days = 0;
@@ -589,6 +590,10 @@ namespace SdTools
         {
             Graphics myGraphics = this.CreateGraphics();
             Size s = this.Size;
+            if (memImage != null)
+            {
+                memImage.Dispose();
+            }
             memImage = new Bitmap(s.Width, s.Height, myGraphics);
             Graphics memoryGraphics = Graphics.FromImage(memImage);
             IntPtr dc1 = myGraphics.GetHdc();
@@ -598,6 +603,8 @@ namespace SdTools
             BitBlt(dc2, 0, 0, this.ClientRectangle.Width, btnPrint.Top - 2, dc1, 0, 0, 13369376);
             myGraphics.ReleaseHdc(dc1);
             memoryGraphics.ReleaseHdc(dc2);
+            memoryGraphics.Dispose();
+            myGraphics.Dispose();
         }
 
         private void printDoc_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
