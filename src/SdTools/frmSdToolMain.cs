@@ -2091,7 +2091,9 @@ namespace SdTools
          //
          private void toolDestRow_Validating(object sender, CancelEventArgs e) {
             bool bRestore = false;
-            //
+            // After Close there is no file, and nothing to check when the box loses the focus.
+            if( null == _currSdDataReader )
+               return;
             if( string.IsNullOrEmpty(toolDestRow.Text) )
                bRestore = true;
             else {
@@ -2112,7 +2114,8 @@ namespace SdTools
          }
          //
          private void toolDestRow_Validated(object sender, EventArgs e) {
-            prvGoToRow();
+            if( null != _currSdDataReader )
+               prvGoToRow();
          }
          //
          private void prvGoToRow() {

@@ -207,6 +207,12 @@ namespace SdTools.Tests
             Get<ToolStripButton>("toolBtnGoToRow").PerformClick();
             Assert.Equal("0", Get<ToolStripTextBox>("toolDestRow").Text);
             Assert.Equal(Ids(25, 25), Shown());
+
+            // Close, then the box loses the focus and is validated: no file, nothing to go to
+            Click("mnuRemoveFronView_Click");
+            Call("toolDestRow_Validating", null, new System.ComponentModel.CancelEventArgs());
+            Call("toolDestRow_Validated", null, EventArgs.Empty);
+            Assert.Equal(0, _main.grdTable.RowCount);
         }
 
         [Fact]
