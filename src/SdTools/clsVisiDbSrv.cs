@@ -579,11 +579,11 @@ namespace SdTools
             tableDesigsLengthCompressed = (Int16)(z.Length);
 
             string strError;
-            // This reserves room for the fields that follow the design, plus the name: a pad byte
-            // after an odd design, 38 bytes of fields and the 19-byte message. With a 300-byte
-            // compressed design and a 10-character name, 16 + 300 + 58 + 10 = 384 fits, while a
-            // design and name of 439 bytes or more do not.
-            if ((index + tableDesigsLengthCompressed + 58 + t.Name.Length) > 512)      // +58 +TableName.Length!!!!
+            // This reserves room for the design's 2-byte length, a pad byte after an odd design,
+            // the 38 bytes of fields after it, the 19-byte message and the name. With a 300-byte
+            // compressed design and a 10-character name, 16 + 300 + 60 + 10 = 386 fits, while a
+            // design and name of 437 bytes or more do not.
+            if ((index + tableDesigsLengthCompressed + 60 + t.Name.Length) > 512)      // +60 +TableName.Length!!!!
             {
                 strError = "Table design is too big. File could not be created." + '\n'
                 + "Reduce table row size and try again.";

@@ -261,7 +261,8 @@ namespace SdTools
             string title = "Save DT data";
             string filter = "SD Data Table (*.udt) | *.udt";
 
-            if (prvBrowseForFileToSave(title, filter, "", ref fileName))
+            // A build that raised an error has nothing to save.
+            if (!_dbSrv.ErrorOccurred && prvBrowseForFileToSave(title, filter, "", ref fileName))
             {
                 prvWriteBinDataToFile(binData, fileName);
             }

@@ -180,6 +180,28 @@ namespace SdTools.Tests
                 Assert.StartsWith("frmVisiDbGUI", t_Dialogs.Seen.Single());
             }
             Assert.False(t_CanBuild);
+
+            // a table too big for the DT file's header: the build tells so and asks for no file
+            using (Dialogs t_Dialogs = new Dialogs(delegate (Form pForm)
+            {
+                if (pForm is frmVisiDbGUI)
+                {
+                    pForm.BeginInvoke((Action)delegate
+                    {
+                        Dialogs.Call(pForm, "mnuBtnCreateData_Click", null, EventArgs.Empty);
+                        pForm.Close();
+                    });
+                }
+                else
+                {
+                    Dialogs.Ok(pForm);
+                }
+            }))
+            {
+                t_Srv.LoadDbFromXML(SdFiles.Write(SdFiles.NewFolder(), "db.xml", System.Text.Encoding.ASCII.GetBytes("<DB>" + Table(6, new string('N', 460), 1, Column("Id", 2, 1, "")) + "</DB>")), true);
+                Assert.Contains("Table design is too big.", t_Dialogs.Seen[1]);
+                Assert.Equal(2, t_Dialogs.Seen.Count);
+            }
         }
 
         [Fact]
@@ -207,7 +229,7 @@ namespace SdTools.Tests
             // a name that with the compressed design leaves too little room for the fields after them
             byte[] t_Zip = null;
             t_Table.Name = "";
-            while (t_Zip == null || t_Zip.Length + t_Table.Name.Length < 440)
+            while (t_Zip == null || t_Zip.Length + t_Table.Name.Length < 438)
             {
                 t_Table.Name += "N";
                 clsByteArrSrv.CompressZip(t_Table.CreateDesign(), out t_Zip);
