@@ -10,6 +10,7 @@ namespace SdTools
 {
     class clsCSVwriter
     {
+        private static readonly char[] CSV_QUOTED_CHARS = new char[] { ',', '"', '\r', '\n' };
         private String _sFilePath;
         private frmProgress _waitForm;
         private Error _err;
@@ -174,7 +175,7 @@ namespace SdTools
         /// </summary>
         private static string prvCsvField(string pField)
         {
-            if (pField.IndexOfAny(new char[] { ',', '"', '\r', '\n' }) < 0)
+            if (pField.IndexOfAny(CSV_QUOTED_CHARS) < 0)
             {
                 return pField;
             }
