@@ -215,8 +215,8 @@ namespace SdTools
             StringBuilder strTableDesc = new StringBuilder();
             Table newTable = null;
 
-            bool isDummy = false;
-            byte[] dummy;
+            bool isValid = false;
+            byte[] binDesign;
 
             XmlDocument xmlDoc = new XmlDocument();
 
@@ -239,38 +239,38 @@ namespace SdTools
                 // The binary design starts as 6 bytes: field count, table ID and row count, each a
                 // little-endian Int16. Each column then appends 26 bytes, so a table with 3
                 // columns ends with 6 + 78 = 84 bytes.
-                dummy = new byte[6];
+                binDesign = new byte[6];
 
                 // A missing or negative count skips this table. The description text has not been
                 // appended yet, so nothing needs clearing.
-                short tableFields = short.Parse(prvGetNodeValue(xmlTable, "FieldsCount", "-1"));            // get <TableFields> 
-                if (tableFields < 0)
+                short shortValue = short.Parse(prvGetNodeValue(xmlTable, "FieldsCount", "-1"));            // get <TableFields> 
+                if (shortValue < 0)
                 {
-                    isDummy = false;
+                    isValid = false;
                     continue;
                 }
 
-                byte[] temp = BitConverter.GetBytes(tableFields);
-                Array.Copy(temp, 0, dummy, 0, 2);
+                byte[] temp = BitConverter.GetBytes(shortValue);
+                Array.Copy(temp, 0, binDesign, 0, 2);
 
                 // TABLE_ID is read as an attribute, not a child node, and must parse as a short.
-                tableFields = short.Parse(xmlTable.GetAttribute("TABLE_ID"));                          // get Table.ID
-                temp = BitConverter.GetBytes(tableFields);
-                Array.Copy(temp, 0, dummy, 2, 2);
+                shortValue = short.Parse(xmlTable.GetAttribute("TABLE_ID"));                          // get Table.ID
+                temp = BitConverter.GetBytes(shortValue);
+                Array.Copy(temp, 0, binDesign, 2, 2);
 
-                tableFields = short.Parse(prvGetNodeValue(xmlTable, "RowsCount", "-1"));                // get <RowsCount> 
-                if (tableFields < 0)
+                shortValue = short.Parse(prvGetNodeValue(xmlTable, "RowsCount", "-1"));                // get <RowsCount> 
+                if (shortValue < 0)
                 {
-                    isDummy = false;
+                    isValid = false;
                     continue;
                 }
-                temp = BitConverter.GetBytes(tableFields);
-                Array.Copy(temp, 0, dummy, 4, 2);
+                temp = BitConverter.GetBytes(shortValue);
+                Array.Copy(temp, 0, binDesign, 4, 2);
 
                 string tableDes = prvGetNodeValue(xmlTable, "Description", "?!?");                      // get Table Description
                 if (tableDes == "?!?")
                 {
-                    isDummy = false;
+                    isValid = false;
                     continue;
                 }
 
@@ -284,7 +284,7 @@ namespace SdTools
 
                 if (xmlTableColumnList.Count < 1)         // if no "Column" nodes
                 {
-                    isDummy = false;
+                    isValid = false;
                     // The table description was already appended, so it is cleared before the
                     // table is skipped.
                     strTableDesc.Remove(0, strTableDesc.Length);
@@ -301,10 +301,10 @@ namespace SdTools
 
                     // Column.FieldType
                     var ft = short.Parse(prvGetNodeValue(xmlColumn, "FieldType", "-1"));
-                    // isDummy is the pass flag for the current column. Any failed check breaks out
+                    // isValid is the pass flag for the current column. Any failed check breaks out
                     // of the column loop with it false, and the whole table is dropped below.
-                    isDummy = ft > 0;
-                    if (!isDummy)
+                    isValid = ft > 0;
+                    if (!isValid)
                     {
                         break;
                     }
@@ -313,21 +313,21 @@ namespace SdTools
                     Array.Copy(temp, 0, bTempBytes, 2, 2);
 
                     // Column.Size
-                    tableFields = short.Parse(prvGetNodeValue(xmlColumn, "Size", "-1"));
-                    isDummy = tableFields > 0;
-                    if (!isDummy)
+                    shortValue = short.Parse(prvGetNodeValue(xmlColumn, "Size", "-1"));
+                    isValid = shortValue > 0;
+                    if (!isValid)
                     {
                         break;
                     }
 
-                    temp = BitConverter.GetBytes(tableFields);
+                    temp = BitConverter.GetBytes(shortValue);
                     Array.Copy(temp, 0, bTempBytes, 4, 2);
 
 
                     // Column.ElementsCount
                     short ec = short.Parse(prvGetNodeValue(xmlColumn, "ElementsCount", "-1"));
-                    isDummy = ec > 0;
-                    if (!isDummy)
+                    isValid = ec > 0;
+                    if (!isValid)
                     {
                         break;
                     }
@@ -337,27 +337,27 @@ namespace SdTools
 
 
                     // Column.Key
-                    tableFields = short.Parse(prvGetNodeValue(xmlColumn, "Key", "-1"));
+                    shortValue = short.Parse(prvGetNodeValue(xmlColumn, "Key", "-1"));
                     // Key and StringLength accept zero. FieldType, Size, ElementsCount and
                     // FormatView must be positive.
-                    isDummy = tableFields > -1;
-                    if (!isDummy)
+                    isValid = shortValue > -1;
+                    if (!isValid)
                     {
                         break;
                     }
 
-                    temp = BitConverter.GetBytes(tableFields);
+                    temp = BitConverter.GetBytes(shortValue);
                     Array.Copy(temp, 0, bTempBytes, 8, 2);
 
                     // Column.StringLength
-                    tableFields = short.Parse(prvGetNodeValue(xmlColumn, "StringLength", "-1"));
-                    isDummy = tableFields > -1;
-                    if (!isDummy)
+                    shortValue = short.Parse(prvGetNodeValue(xmlColumn, "StringLength", "-1"));
+                    isValid = shortValue > -1;
+                    if (!isValid)
                     {
                         break;
                     }
 
-                    temp = BitConverter.GetBytes(tableFields);
+                    temp = BitConverter.GetBytes(shortValue);
                     Array.Copy(temp, 0, bTempBytes, 10, 2);
 
                     // Column.ReadOnly, as true/false or 1/0; a missing node is 0
@@ -375,37 +375,37 @@ namespace SdTools
                     }
 
                     // Column.FormatView
-                    int gg = int.Parse(prvGetNodeValue(xmlColumn, "FormatView", "-1"));
-                    isDummy = gg  > 0;
-                    if (!isDummy)
+                    int intValue = int.Parse(prvGetNodeValue(xmlColumn, "FormatView", "-1"));
+                    isValid = intValue  > 0;
+                    if (!isValid)
                     {
                         break;
                     }
 
-                    temp = BitConverter.GetBytes(gg);
+                    temp = BitConverter.GetBytes(intValue);
                     Array.Copy(temp, 0, bTempBytes, 14, 4);
 
                     // Column.MinValue
-                    gg = int.Parse(prvGetNodeValue(xmlColumn, "MinValue", "0")); 
-                    temp = BitConverter.GetBytes(gg);
+                    intValue = int.Parse(prvGetNodeValue(xmlColumn, "MinValue", "0")); 
+                    temp = BitConverter.GetBytes(intValue);
                     Array.Copy(temp, 0, bTempBytes, 18, 4);
 
                     // Column.MaxValue
-                    if (ft == 4)
+                    if (ft == (short)enFieldTypes.eFT_DW)
                     {
-                        uint  xx = uint.Parse(prvGetNodeValue(xmlColumn, "MaxValue", "0")); 
-                        temp = BitConverter.GetBytes(xx);
+                        uint  uintValue = uint.Parse(prvGetNodeValue(xmlColumn, "MaxValue", "0")); 
+                        temp = BitConverter.GetBytes(uintValue);
                     }
                     else
                     {
-                        gg = int.Parse(prvGetNodeValue(xmlColumn, "MaxValue", "0"));
-                        temp = BitConverter.GetBytes(gg);
+                        intValue = int.Parse(prvGetNodeValue(xmlColumn, "MaxValue", "0"));
+                        temp = BitConverter.GetBytes(intValue);
                     }
                     Array.Copy(temp, 0, bTempBytes, 22, 4);
 
                     tableDes = prvGetNodeValue(xmlColumn, "Description", "?!?");
-                    isDummy = tableDes != "?!?";
-                    if (!isDummy)
+                    isValid = tableDes != "?!?";
+                    if (!isValid)
                     {
                         break;
                     }
@@ -419,19 +419,19 @@ namespace SdTools
                     {
                         tableDes = prvGetNodeValue(xmlColumn, "ElementsDescriptions", "?!?"); 
 
-                        isDummy = tableDes != "?!?";
-                        if (!isDummy)
+                        isValid = tableDes != "?!?";
+                        if (!isValid)
                         {
                             break;
                         }
 
                         // Element descriptions are split on '\xF896'. If that yields one piece
                         // from non-empty text, 'ÿ' is tried as the separator instead.
-                        string[] where = tableDes.Split('\xF896');
+                        string[] elementDescs = tableDes.Split('\xF896');
 
-                        if (tableDes.Length > 0 && where.Length == 1)
+                        if (tableDes.Length > 0 && elementDescs.Length == 1)
                         {
-                            where = tableDes.Split('ÿ');
+                            elementDescs = tableDes.Split('ÿ');
                         }
                         
                         if (tableDes.Length == 0)
@@ -440,12 +440,10 @@ namespace SdTools
                             // element. It is stored as one empty string terminated with '\0'.
                             if (ec > 1)
                             {
-                                isDummy = false;
+                                isValid = false;
                                 break;
                             }
-                            string sr1 = tableDes ;
-
-                            strTableDesc.Append(sr1);
+                            strTableDesc.Append(tableDes);
                             strTableDesc.Append('\0');
                         }
                         else
@@ -453,30 +451,28 @@ namespace SdTools
 
                             // The pieces are rejoined with '\0', so every element description ends
                             // up null-terminated in the description block.
-                            string sr =  '\0' + "";
-
-                            strTableDesc.Append(String.Join(sr, (where)));
+                            strTableDesc.Append(String.Join("\0", elementDescs));
                             strTableDesc.Append('\0');
                         }
                     }
 
 
                     // merge Arrays
-                    byte[] bTempBytes2 = new byte[dummy.Length + bTempBytes.Length];
-                    Array.Copy(dummy, 0, bTempBytes2, 0, dummy.Length);
-                    Array.Copy(bTempBytes, 0, bTempBytes2, dummy.Length, bTempBytes.Length);
-                    // dummy grows by one 26-byte column record on every pass through the loop.
-                    dummy = new byte[bTempBytes2.Length];
-                    Array.Copy(bTempBytes2, 0, dummy, 0, dummy.Length);
+                    byte[] bTempBytes2 = new byte[binDesign.Length + bTempBytes.Length];
+                    Array.Copy(binDesign, 0, bTempBytes2, 0, binDesign.Length);
+                    Array.Copy(bTempBytes, 0, bTempBytes2, binDesign.Length, bTempBytes.Length);
+                    // binDesign grows by one 26-byte column record on every pass through the loop.
+                    binDesign = new byte[bTempBytes2.Length];
+                    Array.Copy(bTempBytes2, 0, binDesign, 0, binDesign.Length);
                     
 
                 }                                               // >>> Loop
 
                 // ----------------------------------
-                if (isDummy)
+                if (isValid)
                 {
                     newTable = new Table();
-                    if (newTable.RestoreFromBinDesign(dummy, strTableDesc.ToString()))
+                    if (newTable.RestoreFromBinDesign(binDesign, strTableDesc.ToString()))
                     {
                         // Data is sized as rows times row size and starts as all zeros.
                         temp = new byte[newTable.NumberOfRows * newTable.RowSizeInBytes];
@@ -545,7 +541,7 @@ namespace SdTools
             // default bytes set
             int index = 4 ;
             int lTableChecksum = 0;
-            int bTableDesignLength = 0;                             
+            int lHeaderChecksum = 0;                             
             Int16 tableDesigsLengthCompressed;
 
             // some default values
@@ -564,19 +560,18 @@ namespace SdTools
 
             byte[] designByte = t.CreateDesign();
 
-            byte[] z;
+            byte[] compressedDesign;
             // If compression fails, the uncompressed design is stored instead. Its length and CRC
             // are then taken from the raw bytes.
-            bool retVal = clsByteArrSrv.CompressZip(designByte, out z);
-            if (retVal == false)
+            if (clsByteArrSrv.CompressZip(designByte, out compressedDesign) == false)
             {
-                z = new byte[designByte.Length];
-                Array.Copy(designByte, 0, z, 0, designByte.Length);
+                compressedDesign = new byte[designByte.Length];
+                Array.Copy(designByte, 0, compressedDesign, 0, designByte.Length);
             }
 
             // The compressed length is cast to Int16. The size check below keeps real values far
             // under 512.
-            tableDesigsLengthCompressed = (Int16)(z.Length);
+            tableDesigsLengthCompressed = (Int16)(compressedDesign.Length);
 
             string strError;
             // This reserves room for the design's 2-byte length, a pad byte after an odd design,
@@ -602,14 +597,14 @@ namespace SdTools
 
             if (tableDesigsLengthCompressed > 0)
             {
-                Array.Copy(z, 0, bResult, index, z.Length);
+                Array.Copy(compressedDesign, 0, bResult, index, compressedDesign.Length);
                 index += ((tableDesigsLengthCompressed & 1) == 1) ? (tableDesigsLengthCompressed + 1) : tableDesigsLengthCompressed;
             }
 
 
             // The CRC is taken over the compressed (or raw) design even when the length was zeroed
             // above.
-            lTableChecksum = clsByteArrSrv.CalcCRC32xZip(z);
+            lTableChecksum = clsByteArrSrv.CalcCRC32xZip(compressedDesign);
             Array.Copy(BitConverter.GetBytes(lTableChecksum), 0, bResult, index, 4);
 
             index += 6;
@@ -650,8 +645,8 @@ namespace SdTools
             // This is computed last, so it covers the whole 512-byte chunk, including the name and
             // message, while bytes 0-3 are still zero. Any field written after this line would not
             // be covered.
-            bTableDesignLength = clsByteArrSrv.CalcCheckSum(bResult);
-            Array.Copy(BitConverter.GetBytes(bTableDesignLength), 0, bResult, 0, 4);
+            lHeaderChecksum = clsByteArrSrv.CalcCheckSum(bResult);
+            Array.Copy(BitConverter.GetBytes(lHeaderChecksum), 0, bResult, 0, 4);
 
             return bResult;
         }

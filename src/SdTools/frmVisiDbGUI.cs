@@ -66,7 +66,7 @@ namespace SdTools
             {
                 // Errors always abort; warnings abort only when the user picks Cancel.
                 pAbortMission = true;
-                DialogResult rc = MessageBox.Show(this, err.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(this, err.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 
                 return;
             }
@@ -204,11 +204,11 @@ namespace SdTools
             prvBuildGridDataTable(ref _gridData);
             this.grdTable.DataSource = _gridData;
 
-            DataGridViewCellStyle datagridviewcellstyle = this.grdTable.ColumnHeadersDefaultCellStyle;
-            datagridviewcellstyle.WrapMode = DataGridViewTriState.False;
+            DataGridViewCellStyle headerStyle = this.grdTable.ColumnHeadersDefaultCellStyle;
+            headerStyle.WrapMode = DataGridViewTriState.False;
 
-            datagridviewcellstyle.BackColor = System.Drawing.Color.Navy;
-            datagridviewcellstyle.ForeColor = System.Drawing.Color.WhiteSmoke;
+            headerStyle.BackColor = System.Drawing.Color.Navy;
+            headerStyle.ForeColor = System.Drawing.Color.WhiteSmoke;
 
             // Grid columns exist only after DataSource is set with AutoGenerateColumns, so this
             // loop must follow the binding.
@@ -392,7 +392,7 @@ namespace SdTools
             try
             {
                 // With no selected cell the index throws; cell stays null and the key is ignored.
-                cell = this.grdTable.SelectedCells[0] as DataGridViewCell;
+                cell = this.grdTable.SelectedCells[0];
             }
             catch
             { }
