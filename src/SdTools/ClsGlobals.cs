@@ -15,7 +15,7 @@ namespace SdTools
             enPageIndex pCurrIndex,
             bool pNext)
         {
-            enPageIndex CurrIndex = pCurrIndex;
+            enPageIndex NextIndex = pCurrIndex;
 
             switch (pStyle)
             {
@@ -23,14 +23,14 @@ namespace SdTools
                 // No Style    |
                 //-------------+
                 case enWizardStyle.eWS_Undefined:
-                    CurrIndex = prvGetNoStyleNextIndex(pCurrIndex, pNext);
+                    NextIndex = prvGetNoStyleNextIndex(pCurrIndex, pNext);
                     break;
 
                 //-------------+
                 // Log To SD   |
                 //-------------+
                 case enWizardStyle.eWS_LogToSD:
-                    CurrIndex = prvGetLogToSDNextIndex(pCurrIndex, pNext);
+                    NextIndex = prvGetLogToSDNextIndex(pCurrIndex, pNext);
                     break;
 
                 //-------------+
@@ -38,14 +38,14 @@ namespace SdTools
                 // To SD       |
                 //-------------+
                 case enWizardStyle.eWS_DTtoSD:
-                    CurrIndex = prvGetDTtoSDNextIndex(pCurrIndex, pNext);
+                    NextIndex = prvGetDTtoSDNextIndex(pCurrIndex, pNext);
                     break;
 
                 //-------------+
                 // Alarms      |
                 //-------------+
                 case enWizardStyle.eWS_Alarms:
-                    CurrIndex = prvGetAlarmsNextIndex(pCurrIndex, pNext);
+                    NextIndex = prvGetAlarmsNextIndex(pCurrIndex, pNext);
                     break;
             }
 
@@ -54,12 +54,12 @@ namespace SdTools
             // those cases the shared order decides the move. On the style's last page this
             // fallback also returns pCurrIndex unchanged, because the shared table has no case for
             // that page.
-            if (CurrIndex == pCurrIndex)
+            if (NextIndex == pCurrIndex)
             {
-                CurrIndex = prvGetNoStyleNextIndex(pCurrIndex, pNext);
+                NextIndex = prvGetNoStyleNextIndex(pCurrIndex, pNext);
             }
 
-            return CurrIndex;
+            return NextIndex;
         }
 
 
