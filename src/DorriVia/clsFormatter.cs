@@ -88,7 +88,7 @@ namespace DorriVia
 		//called when the format process needs to update the progress bar, or notify of progress status
 		private static int formatCallBack(enCallbackCommand CallBackCommand, int subActionCommand, IntPtr action)
 		{
-			var ret = 0;
+			var percent = 0;
 			// Message pumping during the blocking format keeps the form repainting, and it also
 			// lets other UI events run in the middle of a format.
 			Application.DoEvents(); //stop the application from locking up
@@ -98,16 +98,16 @@ namespace DorriVia
 				{
 					var progressData = Marshal.PtrToStringAnsi(action);
 					if (progressData == "") // Empty results from a progress bar update is nothing to be concerned with.
-						ret = 0;
+						percent = 0;
 					else // otherwise convert to a numeric value 0-100
 					{
 						// ReSharper disable once AssignNullToNotNullAttribute
 						var pdata = System.Text.Encoding.ASCII.GetBytes(progressData);
 						// Only the first byte of the progress string becomes the percentage, so
 						// the value is read as that character's code, not parsed as decimal text.
-						ret = pdata[0];
+						percent = pdata[0];
 					}
-					ChangeProgress(ret);
+					ChangeProgress(percent);
 					break;
 				}
 				case enCallbackCommand.DONE:
@@ -121,14 +121,14 @@ namespace DorriVia
 						prvCreateFolders();
 						if (_exploreAfterFormat)
 						{
-							var formatResult = new Process();
-							formatResult.EnableRaisingEvents = false;
+							var explorer = new Process();
+							explorer.EnableRaisingEvents = false;
 							// With UseShellExecute, the drive path opens in the shell's default
 							// file browser.
-							formatResult.StartInfo.FileName = sDriveLetter;
-							formatResult.StartInfo.UseShellExecute = true;
-							formatResult.Start();
-							formatResult.Dispose();
+							explorer.StartInfo.FileName = sDriveLetter;
+							explorer.StartInfo.UseShellExecute = true;
+							explorer.Start();
+							explorer.Dispose();
 						}
 					}
 					if (mPicProgress != null)
