@@ -166,7 +166,7 @@ namespace SdTools
                             byte[] t_BinDesig = new byte[t_PacketLen - t_WithAdd];
                             Array.Copy(t_Arr, t_ColHeadLen, t_BinDesig, 0, t_PacketLen - t_WithAdd);
                             t_ZipSize = BitConverter.ToInt16(t_Arr, i);
-                            i += ((short)(2 + 12) + t_ZipSize);
+                            i += 2 + 12 + t_ZipSize;
                             if (BLOCK_VERSION_WITH_PLC_NAME == t_Version)
                             {
                                 t_Log.PlcName = clsByteArrSrv.ByteArrToString(t_Arr, i, 21, true);
@@ -211,7 +211,7 @@ namespace SdTools
                         else if (!t_Ignore)
                         {
                             t_ZipSize = BitConverter.ToInt16(t_Arr, i);
-                            i += ((short)(2 + 12) + t_ZipSize);
+                            i += 2 + 12 + t_ZipSize;
                             if (BLOCK_VERSION_WITH_PLC_NAME == t_Version)
                             {
                                 i += 21;
@@ -268,7 +268,6 @@ namespace SdTools
             short t_ZipSize = 0;
             short t_PacketLen = 0;
             short t_ColHeadLen = 0;
-            short t_PlcNameLen = 0;
             short t_NumberOfRows = 0;
             
             string t_Path = "";
@@ -546,7 +545,7 @@ namespace SdTools
 
         public void InitProgressBar(ref ProgressBar pPrgBar)
         {
-            pPrgBar.Maximum = (int)(_fileLength/(long)512);
+            pPrgBar.Maximum = (int)(_fileLength / FILE_ROW_LENGTH);
             pPrgBar.Minimum = 0;
             pPrgBar.Value = 0;
         }
@@ -782,7 +781,7 @@ namespace SdTools
                     t_ArrLength = t_Clean[i];
                     i += 2;
                     t_Alms = new Table();
-                    t_Alms.Key = 0 - 2;
+                    t_Alms.Key = -2;
                     t_Alms.Name = clsSdObjUtil.AlarmsLogTableName;
                     t_Alms.DesignCRC = 0;
                     t_Alms.UniqueNumber = BitConverter.ToUInt32(t_Clean, i);

@@ -281,10 +281,10 @@ namespace SdTools
             {
                 for (int i = 0, ii = 0; i < _columns.Length; i++)
                 {
-                    byte[] cellValue_ = prvCellDataBytes(pRowIndex, i);
+                    byte[] cellBytes = prvCellDataBytes(pRowIndex, i);
                     if (1 == _columns[i].NumberOfItems || !pSeparateItems)
                     {
-                        strArray[ii + nbRet] = _columns[i].CellDataToString(cellValue_);
+                        strArray[ii + nbRet] = _columns[i].CellDataToString(cellBytes);
                         ii++;
                     }
                     else
@@ -292,7 +292,7 @@ namespace SdTools
                         // The item strings are copied in place and ii advances by their count.
                         // CellDataToStringArray therefore has to return exactly NumberOfItems
                         // entries to keep later columns aligned.
-                        ia = _columns[i].CellDataToStringArray(cellValue_);
+                        ia = _columns[i].CellDataToStringArray(cellBytes);
                         ia.CopyTo(strArray, ii + nbRet);
                         ii += ia.Length;
                     }
@@ -377,7 +377,7 @@ namespace SdTools
             // whole cell written back, so the other items keep their values. With 16 items in 2
             // bytes, iLength is 2 / 16 = 0, so bStart stays at the cell start; item 10 is bit 2 of
             // byte 1.
-            if (1 == _columns[pCol].Type)
+            if ((int)enFieldTypes.eFT_Flags == _columns[pCol].Type)
             {
                 valueAsBytes = new byte[_columns[pCol].SizeInBytes];
                 Array.Copy(_data, bStart, valueAsBytes, 0, valueAsBytes.Length);
@@ -524,15 +524,15 @@ namespace SdTools
         {
             int index = 0;
             int bufferStart = 0;
-            Int16 titleLength = Int16.MinValue;
+            Int16 pureDesignLength = Int16.MinValue;
             Int16 numOfCols = 0;
 
-            titleLength = BitConverter.ToInt16(pDesign, index);
+            pureDesignLength = BitConverter.ToInt16(pDesign, index);
             index += 2;
             // The leading short excludes itself, so the null-terminated strings start 2 bytes
             // after the stated length. A short or malformed buffer throws inside the try and the
             // method returns false, possibly with Key and some columns already replaced.
-            bufferStart = 2 + titleLength;
+            bufferStart = 2 + pureDesignLength;
             bool rslt = true;
             try
             {

@@ -216,8 +216,7 @@ namespace SdTools
             // 0x23 as 23, giving 2023.
             int year = 2000 + int.Parse(p_binTime[6].ToString("X")); // this conversion from Hex to Dec is done to interpret year byte as year less then 3000
             string yearStr = year.ToString();
-            string timeString = day + "/" + month + "/" + yearStr + " " + min + ":" + sec + ":" + ms;
-            return timeString;
+            return day + "/" + month + "/" + yearStr + " " + min + ":" + sec + ":" + ms;
         }
     }
 }

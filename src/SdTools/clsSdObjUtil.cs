@@ -70,9 +70,8 @@ namespace SdTools
             clsSdObjects obj = prvGetSdObjByFilePath(pFilePath);
             // The new object is tracked as soon as its session is open, so StopWriteSession
             // closes it even if the append throws.
-            bool bNewObj = obj == null;
             // Must create SdObject instance
-            if (bNewObj)
+            if (obj == null)
             {
                 obj = new clsSdObjects(pFilePath);               
                 obj.InitWriteSession();

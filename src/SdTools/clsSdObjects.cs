@@ -200,14 +200,14 @@ namespace SdTools
 
             _br = new BinaryReader(_fs);
 
-            Table tHstoredTable;
-            tHstoredTable = prvReadProps();
+            Table storedTable;
+            storedTable = prvReadProps();
 
             _br.Close();
             _fs.Close();
             _fs.Dispose();
 
-            return (pTable == tHstoredTable);
+            return (pTable == storedTable);
         }
 
         private void prvWriteTableProps(Table pTable)
@@ -218,7 +218,7 @@ namespace SdTools
             // joined with "|~!".
             _columnSeparator = COLUMN_SEPARATOR_EX;
 
-            _bw.Write((string)FILE_ID_1);
+            _bw.Write(FILE_ID_1);
             _bw.Write((int)_fileType);
             _bw.Write(pTable.DesignCRC);
             _bw.Write(pTable.Name);
@@ -234,7 +234,7 @@ namespace SdTools
         {
             _columnSeparator = COLUMN_SEPARATOR_EX;
 
-            _bw.Write((string)FILE_ID_1);
+            _bw.Write(FILE_ID_1);
             _bw.Write((int)enWizardStyle.eWS_Alarms);
             _bw.Write(pTable.UniqueNumber);
             _bw.Write(pTable.PlcName);

@@ -24,18 +24,18 @@ namespace SdTools
         /// </summary>
         public bool AddTable(bool bAllowDuplicate, int pDesignCRC, string pTableName, string pFilePath)
         {
-            clsNameAndCRC y = new clsNameAndCRC(pDesignCRC, pTableName, pFilePath);
+            clsNameAndCRC newEntry = new clsNameAndCRC(pDesignCRC, pTableName, pFilePath);
             if (bAllowDuplicate)
             {
-                this._nameAndCRC.Add(y);
+                this._nameAndCRC.Add(newEntry);
                 return true;
             }
             // A table counts as a duplicate when any stored entry has the same design checksum,
             // whatever its name or path.
-            int index = this._nameAndCRC.FindIndex(n => y.Compare(n, y) == 0);
+            int index = this._nameAndCRC.FindIndex(n => newEntry.Compare(n, newEntry) == 0);
             if (index < 0)
             {
-                this._nameAndCRC.Add(y);
+                this._nameAndCRC.Add(newEntry);
                 return true;
             }
             return false;

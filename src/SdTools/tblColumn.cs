@@ -120,7 +120,7 @@ namespace SdTools
                         {
                             // Swaps the two 16-bit halves of the BitConverter float bytes, putting
                             // bytes 2,3 first and 0,1 last. CellDataToStringArray undoes this
-                            // through prvReverseBytes, so both sides must change together.
+                            // through prvSwapWords, so both sides must change together.
                             cellData = BitConverter.GetBytes(floatValue);
                             imTmp = cellData[0];
                             imTmp2 = cellData[1];
@@ -695,7 +695,7 @@ namespace SdTools
 
         private byte[] prvStringTimerValueTo4Bytes(string pTimerValue)
         {
-            uint valInSec = 0;
+            uint valInHundredths = 0;
             uint value = 0;
             string subStr = "";
             //Pad pTimerValue with leading "0" chars
@@ -707,40 +707,40 @@ namespace SdTools
             // failing the whole value.
             if (uint.TryParse(subStr, out value))
             {
-                valInSec = value;
+                valInHundredths = value;
             }
             //Get 2 digits of seconds:
             subStr = pTimerValue.Substring(len - 5, 2); //11 - 5 = 6, from 6th char, to 2 chars
             if (uint.TryParse(subStr, out value))
             {
-                valInSec += value * 100;// 1 sec = 100 . (1/100) sec 
+                valInHundredths += value * 100;// 1 sec = 100 . (1/100) sec 
             }
             //Get 2 digits of minutes:
             subStr = pTimerValue.Substring(len - 8, 2); //11 - 8 = 3, from 3rd char, to 2 chars
             if (uint.TryParse(subStr, out value))
             {
-                valInSec += value * 6000; // 1 min = 60 sec = 6000 .(1/100) sec ( 100*60=6000)
+                valInHundredths += value * 6000; // 1 min = 60 sec = 6000 .(1/100) sec ( 100*60=6000)
             }
             //Get hours:
             subStr = pTimerValue.Substring(len - 11, 2); //11 - 11 = 0, from 0th char, to 2 chars (2 digits of hours).
             if (uint.TryParse(subStr, out value))
             {
-                valInSec += value * 360000; // 1 hour = 60 min = 60 * 6000 = 360000 .(1/100) sec ( 100*60*60=360000)
+                valInHundredths += value * 360000; // 1 hour = 60 min = 60 * 6000 = 360000 .(1/100) sec ( 100*60*60=360000)
             }
-            if (valInSec >= 36000000) // Timer value can`t be greater then 10 hours which is 36 000 000 in (1/100) sec.
+            if (valInHundredths >= 36000000) // Timer value can`t be greater then 10 hours which is 36 000 000 in (1/100) sec.
             {
-                valInSec = 36000000 - 1;
+                valInHundredths = 36000000 - 1;
             }
-            return BitConverter.GetBytes(valInSec);
+            return BitConverter.GetBytes(valInHundredths);
         }
 
         private float prvBytesToFloat(uint pValue)
         {
-            prvReverseBytes(ref pValue);
+            prvSwapWords(ref pValue);
             return BitConverter.ToSingle(BitConverter.GetBytes(pValue), 0);
         }
 
-        private void prvReverseBytes(ref uint pValue)
+        private void prvSwapWords(ref uint pValue)
         {
             byte[] cellData = new byte[4];
             // Swaps the 16-bit halves (bytes 2,3 then 0,1), the same permutation used when writing
