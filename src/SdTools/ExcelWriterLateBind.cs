@@ -312,7 +312,7 @@ namespace SdTools
             DialogResult eBehavior = DialogResult.No;
             // Both stay 0 unless the user picks a row range. With No they are not used, because
             // the whole file is exported.
-            int startRow_ = 0, nRows = 0;
+            int firstDataRow = 0, nRows = 0;
             pErr = null;
 
             // Limit frame string lines for 20000!
@@ -322,7 +322,7 @@ namespace SdTools
                 if (pSdReader.NumberOfDataRows < 65535)
                 {
                     eBehavior = MessageBox.Show(
-                        pOwner as IWin32Window,
+                        pOwner,
                         "You are about to export " + string.Format("{0:###,###,###}", pSdReader.NumberOfDataRows) + " rows of data,"
                         + '\n'
                         + "exporting such amount of data could take a few minuets. " + '\n'
@@ -341,7 +341,7 @@ namespace SdTools
                     // whole-file branch can't be reached.
                     eBehavior = DialogResult.Cancel;
                     eBehavior = MessageBox.Show(
-                        pOwner as IWin32Window,
+                        pOwner,
                         "The amount of data for export is too large. " + '\n' + "Please specify start row and number of rows to export.",
                         "Export to Excel",
                         MessageBoxButtons.OKCancel,
@@ -365,9 +365,9 @@ namespace SdTools
                         // Caps the range the user can pick at the same 20000 rows that trigger the
                         // prompt.
                         startFrm.MaxNumOfRows = 20000;
-                        if (DialogResult.OK == startFrm.ShowDialog(pOwner as IWin32Window))
+                        if (DialogResult.OK == startFrm.ShowDialog(pOwner))
                         {
-                            startRow_ = startFrm.StartRow;
+                            firstDataRow = startFrm.StartRow;
                             nRows = startFrm.Count;
                             Application.DoEvents();
                         }
@@ -441,7 +441,7 @@ namespace SdTools
                     _sdObjects = pSdReader;
                     // The rows are read on the UI thread before the worker starts. The worker only
                     // copies them into a grid.
-                    var dataList = pSdReader.GetDataRows(startRow_, nRows);
+                    var dataList = pSdReader.GetDataRows(firstDataRow, nRows);
                     pOwner.Cursor = Cursors.Default;
                     bw.DoWork += new DoWorkEventHandler(BW_ExportSpecifiedRows);
                     bw.RunWorkerAsync(dataList);
@@ -450,7 +450,7 @@ namespace SdTools
                 // Excel shutdown have finished by the time this returns, or, after Cancel, once the
                 // worker has ended.
                 frmProgress waitForm = _waitForm;
-                _waitForm.ShowDialog(pOwner as IWin32Window);
+                _waitForm.ShowDialog(pOwner);
                 while (bw.IsBusy)
                 {
                     Application.DoEvents();
@@ -895,11 +895,11 @@ namespace SdTools
             // One extra column holds the "Row" label ahead of the item headers, so the width is
             // NumberOfItems + 1.
             string[] headers = new string[pTable.NumberOfItems + 1];
-            string[] temph = pTable.ColumnItemHeaders;
+            string[] itemHeaders = pTable.ColumnItemHeaders;
             bool success = false;
 
             // The headers are copied in starting at index 1, leaving index 0 for "Row".
-            temph.CopyTo(headers, 1);
+            itemHeaders.CopyTo(headers, 1);
             headers[0] = "Row";
 
             SetSheetName(pTable.Name);
@@ -1052,7 +1052,7 @@ namespace SdTools
                 }
                 else
                 {
-                    temp = (ushort)(65 + (order - 1));
+                    temp = 65 + (order - 1);
                 }
                 char ch = (char)temp;
                 res.Insert(0, ch);
@@ -1073,7 +1073,6 @@ namespace SdTools
             // gives 1.
             char[] chCols = pColumn.ToUpper().ToCharArray();
             int index = 0;
-            StringBuilder str = new StringBuilder();
 
             for (int i = 0; i < chCols.Length; i++)
             {
@@ -1256,8 +1255,7 @@ namespace SdTools
                     null,
                     _excelSheet,
                     null);
-                // Per the inline notes, 1 is a range source and the second 1 marks the first row
-                // as headers.
+                // 1 is a range source and the second 1 marks the first row as headers.
                 object listObj = listObjs.GetType().InvokeMember(
                     "Add",
                     BindingFlags.InvokeMethod,

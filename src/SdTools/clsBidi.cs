@@ -47,7 +47,7 @@ int Flags);
 
         int i = 0;
         int j = 0;
-        int X = 0;
+        int RunEnd = 0;
         int BlanksToMove = 0;
 
 
@@ -73,24 +73,24 @@ int Flags);
 
             // The run goes on across Hebrew letters and spaces and stops at the first other
             // character. Spaces after the last Hebrew letter are counted so they can be left out.
-            X = i;
-            while (X < chrs.Length)
+            RunEnd = i;
+            while (RunEnd < chrs.Length)
             {
-                if (chrs[X] == ' ')
+                if (chrs[RunEnd] == ' ')
                     BlanksToMove++;
-                else if (prvIsHebChar(chrs[X]) == false)
+                else if (prvIsHebChar(chrs[RunEnd]) == false)
                     break;
                 else
                     BlanksToMove = 0;
 
-                X++;
+                RunEnd++;
             }
-            // X ends on the last Hebrew letter of the run. With Hebrew letters A, B, C, "A B  x"
+            // RunEnd ends on the last Hebrew letter of the run. With Hebrew letters A, B, C, "A B  x"
             // scans to the 'x', counts 2 trailing blanks, and reverses only "A B" to "B A". The
             // blanks are then copied as non-Hebrew.
-            X = X - 1 - BlanksToMove;
+            RunEnd = RunEnd - 1 - BlanksToMove;
             j = i;
-            int k = X;
+            int k = RunEnd;
             while (k >= i)
             {
                 chrsres[j] = chrs[k];
@@ -98,7 +98,7 @@ int Flags);
                 k--;
             }
             // The for loop's i++ then resumes just after the reversed run.
-            i = X;
+            i = RunEnd;
 
         }
 
@@ -312,13 +312,13 @@ int Flags);
     private string prvHandleLastEngSegment(string pStr)
     {
         string s;
-        string TrailingBlanks = pStr.TrimEnd();
+        string Trimmed = pStr.TrimEnd();
         int leadingBlanks;
 
-        if (TrailingBlanks.Length == 0)
+        if (Trimmed.Length == 0)
             return pStr;
 
-        leadingBlanks = pStr.Length - TrailingBlanks.Length;
+        leadingBlanks = pStr.Length - Trimmed.Length;
         s = pStr.Trim();
         char[] chrs = s.ToCharArray();
 
@@ -486,9 +486,9 @@ int Flags);
     /// </summary>
     private string prvInvertEngString(string pStr)
     {
-        string trailingBlanks = pStr.TrimEnd();
-        if (trailingBlanks.Length < pStr.Length)
-            pStr = new string(' ', pStr.Length - trailingBlanks.Length) + trailingBlanks;
+        string trimmed = pStr.TrimEnd();
+        if (trimmed.Length < pStr.Length)
+            pStr = new string(' ', pStr.Length - trimmed.Length) + trimmed;
         return pStr;
     }
 

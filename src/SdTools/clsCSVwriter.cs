@@ -186,7 +186,6 @@ namespace SdTools
 
         private void bw_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
-            MethodInvoker action = null;
             BackgroundWorker tBGW = sender as BackgroundWorker;
             // No progress updates once cancellation is pending; errors while updating the progress
             // window are ignored.
@@ -195,7 +194,7 @@ namespace SdTools
                 try
                 {
                     _waitForm.progress.Invoke(
-                       action = (MethodInvoker)(delegate()
+                       (MethodInvoker)(delegate()
                              {
                                  _waitForm.progress.Value = e.ProgressPercentage;
                              }));
@@ -234,12 +233,12 @@ namespace SdTools
         {
             Application.DoEvents();
             BackgroundWorker bw = sender as BackgroundWorker;
-            String[] _cvsColumnNames = _sdObjects.ColHeaderNames;
+            String[] columnNames = _sdObjects.ColHeaderNames;
             int lastPercentage = 0;
             int currPercentage = 0;
             int rowCounter = 0;
 
-            _sw.WriteLine(String.Join(",", _cvsColumnNames.Select(prvCsvField)));
+            _sw.WriteLine(String.Join(",", columnNames.Select(prvCsvField)));
             String[] nextDataRow;
             while ((nextDataRow = _sdObjects.GetNextDataRow) != null)
             {
@@ -272,10 +271,10 @@ namespace SdTools
             Application.DoEvents();
             List<String[]> lExportData = e.Argument as List<String[]>;
             BackgroundWorker bw = sender as BackgroundWorker;
-            String[] _cvsColumnNames = _sdObjects.ColHeaderNames;
+            String[] columnNames = _sdObjects.ColHeaderNames;
             int lastPercentage = 0;
             int currPercentage = 0;
-            _sw.WriteLine(String.Join(",", _cvsColumnNames.Select(prvCsvField)));
+            _sw.WriteLine(String.Join(",", columnNames.Select(prvCsvField)));
             for (int i = 0; i < lExportData.Count; i++)
             {
                 _sw.WriteLine(String.Join(",", lExportData[i].Select(prvCsvField)));
