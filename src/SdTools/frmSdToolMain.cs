@@ -178,8 +178,8 @@ namespace SdTools
 
       protected override void Dispose(bool disposing) {
          // The form owns every cached reader and disposes them whether or not disposing is true.
-         foreach(clsSdObjects readers in _fileReaders.Values)
-            readers.Dispose();
+         foreach(clsSdObjects reader in _fileReaders.Values)
+            reader.Dispose();
          if( disposing && (components != null) )
             components.Dispose();
          //
@@ -1121,8 +1121,8 @@ namespace SdTools
        //
        private void prvStartConvertWizard() {
           // dispose data readers - to release locks on files
-          foreach(clsSdObjects readers in _fileReaders.Values)
-             readers.Dispose();
+          foreach(clsSdObjects reader in _fileReaders.Values)
+             reader.Dispose();
           _currSdDataReader = null;
           using(frmWizSplitter wiz = new frmWizSplitter()) {
              wiz.ShowHelpFunc = prvShowHelp;
@@ -1134,8 +1134,8 @@ namespace SdTools
              }
           }
           // init data readers
-          foreach(clsSdObjects readers in _fileReaders.Values)
-             readers.InitForReadOp();
+          foreach(clsSdObjects reader in _fileReaders.Values)
+             reader.InitForReadOp();
           
           prvUpdateGUI(true);
           prvEnableExportToolButons();
@@ -1250,11 +1250,11 @@ namespace SdTools
          private void prvEnableHelpMenu() {
              // The visibility of toolHelp is later passed to the wizard, the format tool and the
              // DB tools as the "help file exists" flag.
-             bool b = File.Exists(Application.StartupPath + "\\" + HELP_FILE_NAME);
-             toolHelp.Visible = b;
-             toolHelpSeparator.Visible = b;
-             mnuBtnHelp.Visible = b;
-             mnuHelpSeparator.Visible = b;
+             bool helpFileExists = File.Exists(Application.StartupPath + "\\" + HELP_FILE_NAME);
+             toolHelp.Visible = helpFileExists;
+             toolHelpSeparator.Visible = helpFileExists;
+             mnuBtnHelp.Visible = helpFileExists;
+             mnuHelpSeparator.Visible = helpFileExists;
          }
          //
          private void prvExportToExcel() {
@@ -1339,10 +1339,10 @@ namespace SdTools
          private string prvGetDisplayedTableName(bool pNoRepeat) {
             clsNameAndCRC tableNameAndCRC = null;
             string retTableName = null;
-            TreeNode foo = treeProject.SelectedNode;
-            if( 0 < foo.Nodes.Count )
-               foo = foo.Nodes[0];
-            tableNameAndCRC = foo.Tag as clsNameAndCRC;
+            TreeNode tableNode = treeProject.SelectedNode;
+            if( 0 < tableNode.Nodes.Count )
+               tableNode = tableNode.Nodes[0];
+            tableNameAndCRC = tableNode.Tag as clsNameAndCRC;
             if( false == pNoRepeat )
                retTableName = tableNameAndCRC.Name;
             else {
@@ -1359,10 +1359,10 @@ namespace SdTools
          private string prvGetSelectedTableFilePath(bool pNoRepeat) {
             clsNameAndCRC tableNameAndCRC = null;
             string retPath = null;
-            TreeNode foo = treeProject.SelectedNode;
-            if( 0 < foo.Nodes.Count )
-               foo = foo.Nodes[0];
-            tableNameAndCRC = foo.Tag as clsNameAndCRC;
+            TreeNode tableNode = treeProject.SelectedNode;
+            if( 0 < tableNode.Nodes.Count )
+               tableNode = tableNode.Nodes[0];
+            tableNameAndCRC = tableNode.Tag as clsNameAndCRC;
             if( false == pNoRepeat )
                retPath = tableNameAndCRC.FilePath;
             else {
@@ -1373,14 +1373,14 @@ namespace SdTools
                else
                   retPath = tableNameAndCRC.FilePath;
             }
-            // BeforeSelect runs while SelectedNode is still the old node, so it records the file
-            // and table that were shown before the new selection. When there is no current
-            // selection (for example right after the tree is cleared), it changes nothing and
-            // _currFilePath keeps its last value.
             return retPath;
          }
          //
          private void treeProject_BeforeSelect(object sender, TreeViewCancelEventArgs e) { 
+            // BeforeSelect runs while SelectedNode is still the old node, so it records the file
+            // and table that were shown before the new selection. When there is no current
+            // selection (for example right after the tree is cleared), it changes nothing and
+            // _currFilePath keeps its last value.
             clsNameAndCRC tableNameAndCRC = null;
             if( treeProject.SelectedNode != null) {
                if( treeProject.SelectedNode.Nodes.Count > 0)
@@ -1485,9 +1485,9 @@ namespace SdTools
          }
          //
          private void prvAddFileToView() {
-            List<clsSite> pSite = prvOpenSdToolFile();       
-            if( null != pSite ) {
-               prvJoinSites(pSite, true);
+            List<clsSite> sites = prvOpenSdToolFile();       
+            if( null != sites ) {
+               prvJoinSites(sites, true);
                prvUpdateGUI(true);
                prvEnableExportToolButons();
                prvEnableRemoveFromViewOption();
@@ -1522,9 +1522,9 @@ namespace SdTools
          }
          //
          private void prvOpenNewSdToolFile() {
-            List<clsSite> pSite = prvOpenSdToolFile();       
-            if( null != pSite ) {
-               _sites = pSite;
+            List<clsSite> sites = prvOpenSdToolFile();       
+            if( null != sites ) {
+               _sites = sites;
                prvUpdateGUI(false);
                prvEnableExportToolButons();
             }
@@ -1601,8 +1601,7 @@ namespace SdTools
          //
          private void prvShowHelp(Form pOwner, enHelpFileMapIndex pTopicIndex) {
              if(pTopicIndex > enHelpFileMapIndex.eHFMI_Undef ) {
-                 HelpNavigator navigator = HelpNavigator.TopicId;
-                 Help.ShowHelp(pOwner, "file:" + Application.StartupPath + "\\" + HELP_FILE_NAME, navigator, ((int)pTopicIndex).ToString());
+                 Help.ShowHelp(pOwner, "file:" + Application.StartupPath + "\\" + HELP_FILE_NAME, HelpNavigator.TopicId, ((int)pTopicIndex).ToString());
              }
              else
          Help.ShowHelp(pOwner, "file:" + Application.StartupPath + "\\" + HELP_FILE_NAME);      
@@ -1812,7 +1811,6 @@ namespace SdTools
                //
                gridContextMenu.ShowImageMargin = bInSelection;
                //
-               Form rootForm = gridContextMenu.FindForm();
                gridContextMenu.Show(grdTable, e.Location);
             }
          }
@@ -2079,8 +2077,7 @@ namespace SdTools
          }
          //
          private void toolBtnGoToRow_Click(object sender, EventArgs e) {
-            bool bCancel = false;
-            CancelEventArgs cea = new CancelEventArgs(bCancel);
+            CancelEventArgs cea = new CancelEventArgs(false);
             // A ToolStrip button does not take focus, so the text box is not validated by the
             // click. The check is run by hand so the button cannot jump to a row outside the
             // range.
@@ -2202,8 +2199,8 @@ namespace SdTools
          private void Encoding_Click(object sender, EventArgs e) {
             ToolStripMenuItem item = sender as ToolStripMenuItem;
             if (item != null) {
-               foreach (ToolStripMenuItem itemItem in mnuBtnEncoding.DropDownItems) {
-                  itemItem.Checked = false;
+               foreach (ToolStripMenuItem encodingItem in mnuBtnEncoding.DropDownItems) {
+                  encodingItem.Checked = false;
                }
                item.Checked = true;
                   {
