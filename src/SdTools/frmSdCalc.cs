@@ -467,9 +467,8 @@ namespace SdTools
                     break;
                 // Interval column
                 case 3:
-                    object value = e.FormattedValue;
                     float interval = 0;
-                    if (float.TryParse((string)value, out interval))
+                    if (float.TryParse((string)e.FormattedValue, out interval))
                     {
                         _trends[e.RowIndex].Interval = interval;
                     }
@@ -520,9 +519,8 @@ namespace SdTools
                     break;
                 // Interval column
                 case 3:
-                    object value = e.FormattedValue;
                     float interval = 0;
-                    if (float.TryParse((string)value, out interval))
+                    if (float.TryParse((string)e.FormattedValue, out interval))
                     {
                         tableItem.Interval = interval;
                     }
