@@ -85,9 +85,9 @@ int Flags);
 
                 RunEnd++;
             }
-            // RunEnd ends on the last Hebrew letter of the run. With Hebrew letters A, B, C, "A B  x"
-            // scans to the 'x', counts 2 trailing blanks, and reverses only "A B" to "B A". The
-            // blanks are then copied as non-Hebrew.
+            // RunEnd ends on the last Hebrew letter of the run. With Hebrew letters A, B, C,
+            // "A B  x" scans to the 'x', counts 2 trailing blanks, and reverses only "A B" to
+            // "B A". The blanks are then copied as non-Hebrew.
             RunEnd = RunEnd - 1 - BlanksToMove;
             j = i;
             int k = RunEnd;
